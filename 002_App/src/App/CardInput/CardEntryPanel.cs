@@ -110,16 +110,16 @@ namespace App.CardInput
         {
 
             garvenex.memberForm.ResultCode = "";
-            garvenex.memberForm.SecondStep.firstNameTextBox.Text = firstNameValue;
-            garvenex.memberForm.SecondStep.lastNameTextBox.Text = lastNameValue;
-            garvenex.memberForm.SecondStep.phoneTextBox.Text = phoneValue;
+            garvenex.memberForm.SecondStep.SecondTextBox.Text = firstNameValue;
+            garvenex.memberForm.SecondStep.FirstTextBox.Text = lastNameValue;
+            garvenex.memberForm.SecondStep.ThirdTextBox.Text = postalCodeValue;
             System.DateTime birthDate = DateTime.Now;
             try
             {
                 birthDate = DateTime.ParseExact(birthDateValue, "dd/MM/yyyy", System.Globalization.DateTimeFormatInfo.InvariantInfo);
             }
             catch { }
-            garvenex.memberForm.SecondStep.birthDatePicker.Value = birthDate;
+            garvenex.memberForm.SecondStep.DateInput.Value = birthDate;
             garvenex.memberForm.ActiveStep = WizardForm.ActiveUserControl.GetMember2;
 
         }
@@ -127,25 +127,25 @@ namespace App.CardInput
         private void newMemberButton_Click(System.Object sender, System.EventArgs e)
         {
             garvenex.memberForm.ResultCode = "";
-            garvenex.memberForm.ThirdStep.firstNameTextBox.Text = firstNameValue;
-            garvenex.memberForm.ThirdStep.lastNameTextBox.Text = lastNameValue;
-            garvenex.memberForm.ThirdStep.phoneTextBox.Text = phoneValue;
+            garvenex.memberForm.ThirdStep.textBoxFirstName.Text = firstNameValue;
+            garvenex.memberForm.ThirdStep.textBoxLastName.Text = lastNameValue;
+            garvenex.memberForm.ThirdStep.textBoxAddressNumber.Text = phoneValue;
             System.DateTime birthDate = DateTime.Now;
             try
             {
                 birthDate = DateTime.ParseExact(birthDateValue, "dd/MM/yyyy", System.Globalization.DateTimeFormatInfo.InvariantInfo);
             }
             catch { }
-            garvenex.memberForm.ThirdStep.birthDatePicker.Value = birthDate;
-            garvenex.memberForm.ThirdStep.notesTextBox.Text = notesValue;
-            garvenex.memberForm.ThirdStep.nameTextBox.Text = nameTextBox.Text;
-            garvenex.memberForm.ThirdStep.cityTextBox.Text = cityValue;
-            garvenex.memberForm.ThirdStep.postalCodeTextBox.Text = postalCodeValue;
-            garvenex.memberForm.ThirdStep.streetTextBox.Text = streetValue;
-            garvenex.memberForm.ThirdStep.cardTextBox.Text = cardTextBox.Text;
-            garvenex.memberForm.ThirdStep.titleComboBox.SelectedValue = titleValue;
-            garvenex.memberForm.ThirdStep.countryComboBox.SelectedValue = countryValue;
-            garvenex.memberForm.ThirdStep.genderComboBox.SelectedValue = genderValue;
+            garvenex.memberForm.ThirdStep.dateTimeBirthDate.Value = birthDate;
+            garvenex.memberForm.ThirdStep.textBoxAddressSuffix.Text = notesValue;
+            garvenex.memberForm.ThirdStep.textBoxEmail.Text = nameTextBox.Text;
+            garvenex.memberForm.ThirdStep.textBoxCity.Text = cityValue;
+            garvenex.memberForm.ThirdStep.textBoxPostalCode.Text = postalCodeValue;
+            garvenex.memberForm.ThirdStep.textBoxAddress.Text = streetValue;
+            garvenex.memberForm.ThirdStep.textBoxCardNumber.Text = cardTextBox.Text;
+            garvenex.memberForm.ThirdStep.comboBoxTitle.SelectedValue = titleValue;
+            garvenex.memberForm.ThirdStep.comboBoxCountry.SelectedValue = countryValue;
+            garvenex.memberForm.ThirdStep.comboBoxDocumentType.SelectedValue = genderValue;
             garvenex.memberForm.ThirdStep.Location = this.Location;
             garvenex.memberForm.ActiveStep = WizardForm.ActiveUserControl.GetMember3;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using MercatorComponents;
 using MercatorApi;
 using MercatorUi;
 using MercatorUi._BaseClasses;
@@ -36,7 +35,7 @@ namespace App.CardInput
 		{
 			this.classGarvenex = _classGarvenex;
 			this.InitializeComponent();
-			if (langue == ApiLangues.English)
+			if (langue == ApiLangues.Allemand)
 			{
 				this.cardNumberLabel.Text = LanguageLabels.Translate(langue, this.cardNumberLabel.Text);
 			}

@@ -51,9 +51,9 @@ namespace App.CardInput
 			
 			// Traductions diverses
 			switch (MercatorUi.Globals.Langue) {
-				// Only English relabels the four field labels; other languages keep the designer
+				// Only German relabels the four field labels; other languages keep the designer
 				// text. The checkbox caption below is translated for every language.
-				case MercatorApi.ApiLangues.English:
+				case MercatorApi.ApiLangues.Allemand:
 					this.lblFirst.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblFirst.Text);
 					this.lblSecond.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblSecond.Text);
 					this.lblDate.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblDate.Text);

@@ -241,7 +241,7 @@ namespace App.CardInput
             this.comboBoxCountry.DataSource = countryItems;
             this.comboBoxCountry.DisplayMember = ResourceStringTable.ReadPackedString( 3218);
             this.comboBoxCountry.ValueMember = ResourceStringTable.ReadPackedString( 3241);
-            if ( MercatorUi.Globals.Langue == MercatorApi.ApiLangues.Espanol)
+            if ( MercatorUi.Globals.Langue == MercatorApi.ApiLangues.Allemand)
             {
                 this.labelLastName.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelLastName.Text);
                 this.labelFirstName.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelFirstName.Text);
@@ -988,9 +988,9 @@ namespace App.CardInput
                                                             }
                                                             else 
                                                             { 
-                                                                this.classGarvenex.memberForm.FirstStep.textBoxCardNumber.Text = 
+                                                                this.classGarvenex.memberForm.FirstStep.cardTextBox.Text = 
                                                                 this.textBoxCardNumber.Text;
-                                                                this.classGarvenex.memberForm.FirstStep.textBoxEmail.Text = 
+                                                                this.classGarvenex.memberForm.FirstStep.nameTextBox.Text = 
                                                                 this.textBoxEmail.Text;
                                                                 this.classGarvenex.memberForm.Close();
                                                             }

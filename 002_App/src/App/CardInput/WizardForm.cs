@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using MercatorComponents;
 using MercatorApi;
 using MercatorUi;
 using MercatorUi._BaseClasses;
