@@ -1,0 +1,63 @@
+/*
+ * Plain stand-in of the smart-card reader device: the PC/SC calls
+ * (WinScard) that GarvenexReader.isCardAvailable and read make before a
+ * card is read. One reader, "Stand-in Reader 0"; a card is in it when the
+ * environment variable GARVENEX_CARD is "1".
+ * Built by `dotnet build` of 001_comgarvenexeu/GarvenexReader.csproj, or by hand:
+ *   gcc -shared -fPIC -O2 -o libwinscard-stub.so winscard.c
+ */
+#include <stdint.h>
+#include <stdlib.h>
+#include <string.h>
+
+#define SCARD_S_SUCCESS 0x00000000
+#define SCARD_E_INSUFFICIENT_BUFFER 0x80100008
+#define SCARD_E_NO_SMARTCARD 0x8010000C
+
+static const char readers[] = "Stand-in Reader 0\0";
+
+int32_t SCardEstablishContext(uint32_t scope, void *reserved1, void *reserved2, intptr_t *context)
+{
+    *context = 1;
+    return SCARD_S_SUCCESS;
+}
+
+int32_t SCardReleaseContext(intptr_t context)
+{
+    return SCARD_S_SUCCESS;
+}
+
+int32_t SCardListReadersA(intptr_t context, const char *groups, char *list, uint32_t *length)
+{
+    uint32_t needed = sizeof(readers);
+
+    if (list != NULL && *length < needed)
+    {
+        *length = needed;
+        return (int32_t)SCARD_E_INSUFFICIENT_BUFFER;
+    }
+    if (list != NULL)
+    {
+        memcpy(list, readers, needed);
+    }
+    *length = needed;
+    return SCARD_S_SUCCESS;
+}
+
+int32_t SCardConnect(intptr_t context, const char *reader, uint32_t shareMode, uint32_t protocols, intptr_t *card, intptr_t *activeProtocol)
+{
+    const char *inserted = getenv("GARVENEX_CARD");
+
+    if (inserted == NULL || strcmp(inserted, "1") != 0)
+    {
+        return (int32_t)SCARD_E_NO_SMARTCARD;
+    }
+    *card = 1;
+    *activeProtocol = 1;
+    return SCARD_S_SUCCESS;
+}
+
+int32_t SCardDisconnect(intptr_t card, int32_t disposition)
+{
+    return SCARD_S_SUCCESS;
+}
