@@ -145,8 +145,16 @@ namespace DevComponents.Editors.DateTimeAdv
         public DayOfWeek FirstDayOfWeek;
     }
 
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         public readonly DevComponents.DotNetBar.ElementStyle BackgroundStyle = new DevComponents.DotNetBar.ElementStyle();
         public readonly InputButtonSettings ButtonDropDown = new InputButtonSettings();
         public readonly MonthCalendarAdv MonthCalendar = new MonthCalendarAdv();

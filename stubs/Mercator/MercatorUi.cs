@@ -119,8 +119,14 @@ namespace MercatorUi
 
 namespace MercatorUi._BaseClasses
 {
+    // The host's forms see their keys first (KeyPreview), as the plug-in's forms expect.
     public class BaseForm : Form
     {
+        public BaseForm()
+        {
+            KeyPreview = true;
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             PublicTools.set_langue(Globals.Langue, this);

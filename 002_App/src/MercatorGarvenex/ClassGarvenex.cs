@@ -478,13 +478,13 @@ namespace MercatorGarvenex
             string[] s = result.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
             if (s.Length == 0)
             {
-                Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Fidelysis ne retourne pas de règles de calcul dans la WS : getRules", "", ""));
+                Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Fidelysis ne retourne pas de règles de calcul dans la WS : getRules"));
                 return null;
             }
             List<LanguageOption> lstRules = new List<LanguageOption>();
             foreach (string str in s)
             {
-                LanguageOption rule = new LanguageOption(Api.StrExtract("#" + str, "#", "#"), Api.StrExtract(str, "@", "@"), str.EndsWith("#*"));
+                LanguageOption rule = new LanguageOption(Api.StrExtract("#" + str, "#", "@"), Api.StrExtract(str, "@", "@"), str.EndsWith("*"));
                 lstRules.Add(rule);
             }
             return lstRules;
@@ -496,7 +496,7 @@ namespace MercatorGarvenex
             if (lstRules != null)
             {
                 CopyListForm frm = new CopyListForm(Globals.Langue);
-                frm.Text = LanguageLabels.Translate(Globals.Langue, "Liste des règles de Garvenex", "", "") + ", member: " + memberId;
+                frm.Text = LanguageLabels.Translate(Globals.Langue, "Liste des règles de Garvenex") + ", member: " + memberId;
                 foreach (LanguageOption rule in lstRules)
                 {
                     frm.ItemList.Items.Add(rule.Description);
@@ -513,18 +513,18 @@ namespace MercatorGarvenex
         public bool ValidVente(int n_dec_pu, string fdsys_item, string fdsys_design, string memberId, string caption, string groupId, string FDSYS_VALI)
         {
             Globals.TunnelObject.DoCmd("mercator:mainframe.ArticSeleX*=false");
-            if (fdsys_item == "") { Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_ITEM est vide, corrigez la fiche article!", "", "")); return false; }
-            if (fdsys_design == "") { Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_DESC est vide, corrigez la fiche article {0}", "", ""), fdsys_item)); return false; }
+            if (fdsys_item == "") { Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_ITEM est vide, corrigez la fiche article!")); return false; }
+            if (fdsys_design == "") { Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_DESC est vide, corrigez la fiche article {0}"), fdsys_item)); return false; }
 
             Globals.TunnelObject.DoCmd("mercator:mainframe.ComArSelProvenance=1");
-            DataTable dt = Globals.TunnelObject.DataTableFromXml("mercator:selection.encours.ComArSel?ART_CODE,ART_LIB,PCOMF,QTE,PV_PROMO,ART_DEC_PU");
+            DataTable dt = Globals.TunnelObject.DataTableFromXml("mercator:selection.encours.ComArSel?ARTICLE_CODE,ARTICLE_DESIGNATION_SIMPLE,MONTANT_TTC,QUANTITE,PRIX_VENTE_TTC,CHEMIN_IMAGE,FDSYS_MAP");
             Globals.TunnelObject.DoCmd("mercator:global.sXmlSelComArSel");
             if (dt == null) return false;
             if (dt.Rows.Count == 0) return true;
             dt.Columns.Add("FDSYS_VALI", typeof(string));
             if (memberId == "" || memberId.StartsWith("GarvenexError"))
             {
-                Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Attention, Error Garvenex! Impossible de retrouver le membre son n°: ", "", "") + Api.Iif(memberId != "", " - " + GetLanguageLabel(memberId) + " - " + memberId, ""));
+                Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Attention, Error Garvenex! Impossible de retrouver le membre son n°: ") + Api.Iif(memberId != "", " - " + GetLanguageLabel(memberId) + " - " + memberId, ""));
                 return false;
             }
 
@@ -537,7 +537,7 @@ namespace MercatorGarvenex
                 LanguageOption rule = lstRule.Find(delegate(LanguageOption r) { return r.Description == rule_name; });
                 if (rule == null)
                 {
-                    Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, Error Garvenex! La règle setée dans PAYMENTS.SFIDELYS_MAP de type '{0}' n'a pas été trouvée dans les règles Garvenex.", "", ""), rule_name));
+                    Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, Error Garvenex! La règle setée dans PAYMENTS.SFIDELYS_MAP de type '{0}' n'a pas été trouvée dans les règles Garvenex."), rule_name));
                     return false;
                 }
                 row["FDSYS_VALI"] = rule.Id;
@@ -548,17 +548,17 @@ namespace MercatorGarvenex
 
             foreach (DataRow row in dt.Rows)
             {
-                string trueTotal = string.Format(ResourceStringTable.ReadPackedString(9048) + Api.Replicate(".", n_dec_pu) + ResourceStringTable.ReadPackedString(9059), row["PV_PROMO"]).Replace(ResourceStringTable.ReadPackedString(9069), ResourceStringTable.ReadPackedString(9072));
-                string totalWS = getTotalWithFidelity(row["FDSYS_VALI"].ToString(), trueTotal, row["QTE"].ToString(), false, "", DateTime.Today.ToString("yyyy-MM-dd", DateTimeFormatInfo.InvariantInfo), memberId, groupId);
+                string trueTotal = string.Format(ResourceStringTable.ReadPackedString(9048) + Api.Replicate(".", n_dec_pu) + ResourceStringTable.ReadPackedString(9059), row["PRIX_VENTE_TTC"]).Replace(ResourceStringTable.ReadPackedString(9069), ResourceStringTable.ReadPackedString(9072));
+                string totalWS = getTotalWithFidelity(row["FDSYS_VALI"].ToString(), trueTotal, row["QUANTITE"].ToString(), false, "", DateTime.Today.ToString("yyyy-MM-dd", DateTimeFormatInfo.InvariantInfo), memberId, groupId);
                 if (totalWS == "") { return false; }
-                if (totalWS == "0") { row["QTE"] = 0; row["PV_PROMO"] = 0; continue; }
+                if (totalWS == "0") { row["QUANTITE"] = 0; row["PRIX_VENTE_TTC"] = 0; continue; }
                 double val;
                 if (double.TryParse(totalWS, out val))
                 {
-                    row["QTE"] = -1;
-                    row["PV_PROMO"] = val;
-                    row["ART_CODE"] = fdsys_item;
-                    row["FDSYS_DESC"] = fdsys_design;
+                    row["QUANTITE"] = -1;
+                    row["PRIX_VENTE_TTC"] = val;
+                    row["ARTICLE_CODE"] = fdsys_item;
+                    row["ARTICLE_DESIGNATION_SIMPLE"] = fdsys_design;
                     charged = val != 0;
                     continue;
                 }
@@ -566,14 +566,14 @@ namespace MercatorGarvenex
                 string incorporationMessageMember = Globals.TunnelObject.EvalString(string.Format("#TRIM(#TRADUIT({0},{1}))", TotalGratuity.PadRight(10).Replace("FIDNOFFR", "ffp"), Globals.Langue)).Trim();
                 if (incorporationMessageMember == "")
                 {
-                    Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_DESC est vide, corrigez la fiche article {0}", "", ""), totalWS));
+                    Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_DESC est vide, corrigez la fiche article {0}"), totalWS));
                     return false;
                 }
 
-                row["QTE"] = 1;
-                row["PV_PROMO"] = 0;
-                row["ART_CODE"] = TotalGratuity;
-                row["FDSYS_DESC"] = incorporationMessageMember;
+                row["QUANTITE"] = 1;
+                row["PRIX_VENTE_TTC"] = 0;
+                row["ARTICLE_CODE"] = TotalGratuity;
+                row["ARTICLE_DESIGNATION_SIMPLE"] = incorporationMessageMember;
                 charged = true;
             }
 
@@ -594,9 +594,9 @@ namespace MercatorGarvenex
             string strCmd = "mercator:global.FFPLInitCommissions";
             foreach (DataRow row in dt.Rows)
             {
-                if (Convert.ToInt32(row["QTE"]) == 0 || Convert.ToInt32(row["QTE"]) == -1 && Convert.ToDecimal(row["PV_PROMO"]) == 0) { continue; }
+                if (Convert.ToInt32(row["QUANTITE"]) == 0 || Convert.ToInt32(row["QUANTITE"]) == -1 && Convert.ToDecimal(row["PRIX_VENTE_TTC"]) == 0) { continue; }
                 strCmd += ResourceStringTable.ReadPackedString(9317);
-                strCmd += string.Format(",'{0}',{1},{2}", row["ART_CODE"].ToString().Replace("\"", ""), row["QTE"], row["PV_PROMO"]);
+                strCmd += string.Format(",'{0}',{1},{2}", row["ARTICLE_CODE"].ToString().Replace("\"", ""), row["QUANTITE"], row["PRIX_VENTE_TTC"]);
             }
             strCmd += ",'',0,0,0";
             int pos = strCmd.IndexOf(",'',0,0,0");
@@ -707,7 +707,7 @@ namespace MercatorGarvenex
             }
             if (result && withNotify)
             {
-                MercatorController.yProcedures.yNotifyAlertInfo("VENTEAC4", string.Format(LanguageLabels.Translate(Globals.Langue, "Code barre compris dans liste Ean Garvenex ({0}).", "", ""), cardno), 5);
+                MercatorController.yProcedures.yNotifyAlertInfo("VENTEAC4", string.Format(LanguageLabels.Translate(Globals.Langue, "Code barre compris dans liste Ean Garvenex ({0})."), cardno), 5);
             }
             return result;
         }
@@ -755,7 +755,7 @@ namespace MercatorGarvenex
             }
             if (strresult.Trim() == "")
             {
-                Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Impossible de lire la carte ! Pas de carte dans le logement ?", "", ""));
+                Dialogs.Stop(LanguageLabels.Translate(Globals.Langue, "Impossible de lire la carte ! Pas de carte dans le logement ?"));
                 return;
             }
             if (!Api.IsNumeric(strresult))

@@ -60,7 +60,7 @@ namespace App.CardInput
 					this.lblThird.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblThird.Text);
 					break;
 			}
-			this.chkSendmailToCustomer.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Envoyer un e-mail au client", "Emailid in the e-mail", "");
+			this.chkSendmailToCustomer.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Emailid in the e-mail", "Envoyer un e-mail au client", "Envoyer un e-mail au client");
 		}
 		
 		internal void OnCancelClick(object sender, EventArgs e)
@@ -111,9 +111,9 @@ namespace App.CardInput
     		// open.
     		if ((classGarvenex.memberForm.ResultCode.StartsWith( "XXXX" )) || (classGarvenex.memberForm.ResultCode == ""))
     		{
-    			MercatorUi.Dialogs.Stop( LanguageLabels.Translate(MercatorUi.Globals.Langue, "Problème de communication avec le serveur distant garvenex",
-                                               "Garvenex has stopped responding",
-                                               "") + MercatorApi.Api.Iif( classGarvenex.memberForm.ResultCode != "", "\n" + classGarvenex.GetLanguageLabel( classGarvenex.memberForm.ResultCode ) + "\n" + classGarvenex.memberForm.ResultCode, "" ) );
+    			MercatorUi.Dialogs.Stop( LanguageLabels.Translate(MercatorUi.Globals.Langue, "Garvenex has stopped responding",
+                                               "Problème de communication avec le serveur distant garvenex",
+                                               "Problème de communication avec le serveur distant garvenex") + MercatorApi.Api.Iif( classGarvenex.memberForm.ResultCode != "", "\n" + classGarvenex.GetLanguageLabel( classGarvenex.memberForm.ResultCode ) + "\n" + classGarvenex.memberForm.ResultCode, "" ) );
     			classGarvenex.memberForm.ResultCode = "";
     			return;
     		}
