@@ -1,0 +1,171 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using App.CardInput;
+using Xunit;
+
+namespace MercatorGarvenex.Tests
+{
+    // J3, J4, J5: the member wizard that GetMember opens when nothing is found, driven through its boxes and buttons.
+    [Collection("service")]
+    public class WizardTests
+    {
+        public WizardTests(ServiceFixture service)
+        {
+        }
+
+        // Calls GetMember with the first of its 14 fields; act drives the wizard once shown (closed after it if still open).
+        static string Run(ClassGarvenex garvenex, Action<WizardForm> act, params string[] fields)
+        {
+            string[] f = new string[14];
+            for (int i = 0; i < f.Length; i++) f[i] = i < fields.Length ? fields[i] : "";
+            Exception error = null;
+            Host.WhenShown<WizardForm>(delegate(WizardForm form)
+            {
+                bool closed = false;
+                form.FormClosed += delegate { closed = true; };
+                try
+                {
+                    act(form);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                if (!closed) form.Close();
+            });
+            string result = garvenex.GetMember(f[0], f[1], f[2], f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10], f[11], f[12], f[13]);
+            if (error != null) throw new Exception("In the wizard", error);
+            return result;
+        }
+
+        // Presses a button of the wizard's steps, as the designer wires it (most are private).
+        static void Press(object owner, string button)
+        {
+            ((Button)owner.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).PerformClick();
+        }
+
+        [Fact]
+        public void StepOneOpensOnAnUnknownCardAndFindsByCard()
+        {
+            ClassGarvenex garvenex = Host.Connected();
+            string result = null;
+            string output = Host.Console(delegate
+            {
+                result = Run(garvenex, delegate(WizardForm form)
+                {
+                    Assert.Equal(WizardForm.ActiveUserControl.GetMember1, form.ActiveStep);
+                    Assert.NotEqual("", form.Text);
+                    Assert.NotEqual("", form.FirstStep.cancelButton.Text);
+                    Assert.Equal("9999999999999", form.FirstStep.cardTextBox.Text);
+                    Press(form.FirstStep, "searchCardButton");
+                    Assert.True(form.Visible);
+                    form.FirstStep.cardTextBox.Text = "6034560000000018";
+                    Press(form.FirstStep, "searchCardButton");
+                }, "9999999999999");
+            });
+            Assert.Equal("100001", result);
+            Assert.Single(Regex.Matches(output, "STOP: "));
+        }
+
+        [Fact]
+        public void StepOneAsksACardForASharedEmailAndCancels()
+        {
+            ClassGarvenex garvenex = Host.Connected();
+            Assert.Equal("100003", Run(garvenex, delegate(WizardForm form)
+            {
+                Assert.Equal("famille.peeters@example.be", form.FirstStep.nameTextBox.Text);
+                Host.WhenShown<CardReaderForm>(delegate(CardReaderForm reader)
+                {
+                    reader.CardNumberTextBox.Text = "6034560000000026";
+                    Press(reader, "okButton");
+                });
+                Press(form.FirstStep, "searchNameButton");
+            }, "", "famille.peeters@example.be"));
+
+            Assert.Equal("", Run(garvenex, delegate(WizardForm form) { Press(form.FirstStep, "cancelButton"); }));
+        }
+
+        [Fact]
+        public void StepTwoHighlightsAMissingFieldGoesBackAndFindsByIdentity()
+        {
+            ClassGarvenex garvenex = Host.Connected();
+            // Last name, first name (missing), birth date and postal code of member 100004.
+            Assert.Equal("100004", Run(garvenex, delegate(WizardForm form)
+            {
+                CustomerSearchPanel search = form.SecondStep;
+                Press(form.FirstStep, "lookupMemberButton");
+                Assert.Equal(WizardForm.ActiveUserControl.GetMember2, form.ActiveStep);
+                Assert.Equal("Lambert", search.FirstTextBox.Text);
+                Color before = search.SecondTextBox.BackColor;
+                Press(search, "btnAppuisRecharger");
+                Assert.NotEqual(before, search.SecondTextBox.BackColor);
+                Assert.True(form.Visible);
+                Assert.Equal("", form.ResultCode);
+
+                Press(search, "btnAnnuler");
+                Assert.Equal(WizardForm.ActiveUserControl.GetMember1, form.ActiveStep);
+                Assert.True(form.FirstStep.Visible);
+
+                Press(form.FirstStep, "lookupMemberButton");
+                search.SecondTextBox.Text = "Marie";
+                Press(search, "btnAppuisRecharger");
+            }, "", "", "", "Lambert", "", "24/12/1991", "", "", "", "75011"));
+        }
+
+        [Fact]
+        public void StepThreeRefusesABadEmailAndGoesBack()
+        {
+            ClassGarvenex garvenex = Host.Connected();
+            Assert.Equal("", Run(garvenex, delegate(WizardForm form)
+            {
+                GarvenexRegistrationControl register = form.ThirdStep;
+                Press(form.FirstStep, "newMemberButton");
+                Assert.Equal(WizardForm.ActiveUserControl.GetMember3, form.ActiveStep);
+                Assert.Equal("6034560000000067", register.textBoxCardNumber.Text);
+                register.textBoxEmail.Text = "not-an-email";
+                Color before = register.textBoxEmail.BackColor;
+                Press(register, "buttonOk");
+                Assert.NotEqual(before, register.textBoxEmail.BackColor);
+                Assert.Equal(WizardForm.ActiveUserControl.GetMember3, form.ActiveStep);
+                Assert.True(form.Visible);
+
+                Press(register, "buttonCancel");
+                Assert.Equal(WizardForm.ActiveUserControl.GetMember1, form.ActiveStep);
+                Press(form.FirstStep, "cancelButton");
+            }, "6034560000000067"));
+            Assert.Equal("", garvenex.GetMemberByCard("6034560000000067"));
+        }
+
+        [Fact]
+        public void StepThreeRegistersWithoutEmailAfterTwoConfirmations()
+        {
+            const string card = "6034560000000059";
+            ClassGarvenex garvenex = Host.Connected();
+            string result = null, afterDecline = null;
+            string output = Host.Console(delegate
+            {
+                result = Run(garvenex, delegate(WizardForm form)
+                {
+                    GarvenexRegistrationControl register = form.ThirdStep;
+                    Press(form.FirstStep, "newMemberButton");
+                    Assert.Equal("Martin", register.textBoxLastName.Text);
+                    register.comboBoxTitle.SelectedIndex = 0;
+                    register.comboBoxCountry.SelectedIndex = 0;
+                    register.comboBoxDocumentType.SelectedIndex = 0;
+                    // Declined at the second confirmation: nothing registered, the form stays.
+                    Press(register, "buttonOk");
+                    Assert.True(form.Visible);
+                    afterDecline = garvenex.GetMemberByCard(card);
+                    Press(register, "buttonOk");
+                }, card, "", "", "Martin", "Paul", "15/05/1985", "Rue Haute", "7", "", "1000", "Bruxelles");
+            }, "y\nn\ny\ny\n");
+            Assert.Equal("", afterDecline);
+            Assert.True(long.Parse(result) > 100004);
+            Assert.Equal(result, garvenex.GetMemberByCard(card));
+            Assert.Equal(4, Regex.Matches(output, "QUESTION: ").Count);
+        }
+    }
+}
