@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using MercatorApi;
 using MercatorUi;
@@ -74,6 +75,12 @@ namespace MercatorGarvenex.Tests
                 System.Console.SetOut(output);
             }
             return captured.ToString();
+        }
+
+        // Presses a button of a form or panel, as the designer wires it (most are private fields).
+        public static void Press(object owner, string button)
+        {
+            ((Button)owner.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).PerformClick();
         }
 
         // Acts on the first form of type T once it is shown (modal dialogs included).

@@ -48,11 +48,6 @@ namespace MercatorGarvenex.Tests
             }
         }
 
-        static void Press(FormVente form, string button)
-        {
-            ((Button)typeof(FormVente).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
-        }
-
         [Fact]
         public void ReviewedLinesAreSentAsCommissions()
         {
@@ -63,7 +58,7 @@ namespace MercatorGarvenex.Tests
                 DataGridView grid = (DataGridView)form.Controls.Find("gridLignes", true)[0];
                 DataTable lines = (DataTable)grid.DataSource;
                 shown = new[] { form.Text, lines.Rows[0]["ARTICLE_DESIGNATION_SIMPLE"].ToString(), lines.Rows[0]["PRIX_VENTE_TTC"].ToString(), lines.Rows[1]["ARTICLE_DESIGNATION_SIMPLE"].ToString() };
-                Press(form, "buttonValider");
+                Host.Press(form, "buttonValider");
             }));
             Assert.Equal(new[] { "Vente", "Remise fidélité", "2.5", "Bon cadeau" }, shown);
             Assert.Contains("mercator:global.FFPLInitCommissions,1,'FID',-1,2.5,1,'GIFT01',1,0,'',0,0,0", tunnel.Commands);
@@ -80,7 +75,7 @@ namespace MercatorGarvenex.Tests
             Assert.Contains("mercator:global.FFPLInitCommissions,1,'FID',-1,2.5,'',0,0,0", tunnel.Commands);
 
             tunnel = Sale(discountLine);
-            Assert.False(ValidVente(tunnel, delegate(FormVente form) { Press(form, "buttonAnnuler"); }));
+            Assert.False(ValidVente(tunnel, delegate(FormVente form) { Host.Press(form, "buttonAnnuler"); }));
             Assert.Contains("activate main", tunnel.Commands);
             Assert.DoesNotContain(tunnel.Commands, c => c.StartsWith("mercator:global.FFPLInitCommissions"));
         }

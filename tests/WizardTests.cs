@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using App.CardInput;
@@ -41,12 +40,6 @@ namespace MercatorGarvenex.Tests
             return result;
         }
 
-        // Presses a button of the wizard's steps, as the designer wires it (most are private).
-        static void Press(object owner, string button)
-        {
-            ((Button)owner.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).PerformClick();
-        }
-
         [Fact]
         public void StepOneOpensOnAnUnknownCardAndFindsByCard()
         {
@@ -60,10 +53,10 @@ namespace MercatorGarvenex.Tests
                     Assert.NotEqual("", form.Text);
                     Assert.NotEqual("", form.FirstStep.cancelButton.Text);
                     Assert.Equal("9999999999999", form.FirstStep.cardTextBox.Text);
-                    Press(form.FirstStep, "searchCardButton");
+                    Host.Press(form.FirstStep, "searchCardButton");
                     Assert.True(form.Visible);
                     form.FirstStep.cardTextBox.Text = "6034560000000018";
-                    Press(form.FirstStep, "searchCardButton");
+                    Host.Press(form.FirstStep, "searchCardButton");
                 }, "9999999999999");
             });
             Assert.Equal("100001", result);
@@ -80,12 +73,12 @@ namespace MercatorGarvenex.Tests
                 Host.WhenShown<CardReaderForm>(delegate(CardReaderForm reader)
                 {
                     reader.CardNumberTextBox.Text = "6034560000000026";
-                    Press(reader, "okButton");
+                    Host.Press(reader, "okButton");
                 });
-                Press(form.FirstStep, "searchNameButton");
+                Host.Press(form.FirstStep, "searchNameButton");
             }, "", "famille.peeters@example.be"));
 
-            Assert.Equal("", Run(garvenex, delegate(WizardForm form) { Press(form.FirstStep, "cancelButton"); }));
+            Assert.Equal("", Run(garvenex, delegate(WizardForm form) { Host.Press(form.FirstStep, "cancelButton"); }));
         }
 
         [Fact]
@@ -96,22 +89,22 @@ namespace MercatorGarvenex.Tests
             Assert.Equal("100004", Run(garvenex, delegate(WizardForm form)
             {
                 CustomerSearchPanel search = form.SecondStep;
-                Press(form.FirstStep, "lookupMemberButton");
+                Host.Press(form.FirstStep, "lookupMemberButton");
                 Assert.Equal(WizardForm.ActiveUserControl.GetMember2, form.ActiveStep);
                 Assert.Equal("Lambert", search.FirstTextBox.Text);
                 Color before = search.SecondTextBox.BackColor;
-                Press(search, "btnAppuisRecharger");
+                Host.Press(search, "btnAppuisRecharger");
                 Assert.NotEqual(before, search.SecondTextBox.BackColor);
                 Assert.True(form.Visible);
                 Assert.Equal("", form.ResultCode);
 
-                Press(search, "btnAnnuler");
+                Host.Press(search, "btnAnnuler");
                 Assert.Equal(WizardForm.ActiveUserControl.GetMember1, form.ActiveStep);
                 Assert.True(form.FirstStep.Visible);
 
-                Press(form.FirstStep, "lookupMemberButton");
+                Host.Press(form.FirstStep, "lookupMemberButton");
                 search.SecondTextBox.Text = "Marie";
-                Press(search, "btnAppuisRecharger");
+                Host.Press(search, "btnAppuisRecharger");
             }, "", "", "", "Lambert", "", "24/12/1991", "", "", "", "75011"));
         }
 
@@ -122,19 +115,19 @@ namespace MercatorGarvenex.Tests
             Assert.Equal("", Run(garvenex, delegate(WizardForm form)
             {
                 GarvenexRegistrationControl register = form.ThirdStep;
-                Press(form.FirstStep, "newMemberButton");
+                Host.Press(form.FirstStep, "newMemberButton");
                 Assert.Equal(WizardForm.ActiveUserControl.GetMember3, form.ActiveStep);
                 Assert.Equal("6034560000000067", register.textBoxCardNumber.Text);
                 register.textBoxEmail.Text = "not-an-email";
                 Color before = register.textBoxEmail.BackColor;
-                Press(register, "buttonOk");
+                Host.Press(register, "buttonOk");
                 Assert.NotEqual(before, register.textBoxEmail.BackColor);
                 Assert.Equal(WizardForm.ActiveUserControl.GetMember3, form.ActiveStep);
                 Assert.True(form.Visible);
 
-                Press(register, "buttonCancel");
+                Host.Press(register, "buttonCancel");
                 Assert.Equal(WizardForm.ActiveUserControl.GetMember1, form.ActiveStep);
-                Press(form.FirstStep, "cancelButton");
+                Host.Press(form.FirstStep, "cancelButton");
             }, "6034560000000067"));
             Assert.Equal("", garvenex.GetMemberByCard("6034560000000067"));
         }
@@ -150,16 +143,16 @@ namespace MercatorGarvenex.Tests
                 result = Run(garvenex, delegate(WizardForm form)
                 {
                     GarvenexRegistrationControl register = form.ThirdStep;
-                    Press(form.FirstStep, "newMemberButton");
+                    Host.Press(form.FirstStep, "newMemberButton");
                     Assert.Equal("Martin", register.textBoxLastName.Text);
                     register.comboBoxTitle.SelectedIndex = 0;
                     register.comboBoxCountry.SelectedIndex = 0;
                     register.comboBoxDocumentType.SelectedIndex = 0;
                     // Declined at the second confirmation: nothing registered, the form stays.
-                    Press(register, "buttonOk");
+                    Host.Press(register, "buttonOk");
                     Assert.True(form.Visible);
                     afterDecline = garvenex.GetMemberByCard(card);
-                    Press(register, "buttonOk");
+                    Host.Press(register, "buttonOk");
                 }, card, "", "", "Martin", "Paul", "15/05/1985", "Rue Haute", "7", "", "1000", "Bruxelles");
             }, "y\nn\ny\ny\n");
             Assert.Equal("", afterDecline);
