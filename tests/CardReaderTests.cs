@@ -5,13 +5,13 @@ using Xunit;
 
 namespace MercatorGarvenex.Tests
 {
-    // J12 and J13's reader calls, on the stand-in of the card reader (a card is in it when GARVENEX_CARD=1).
+    // J12 and J13's reader calls, on the stand-in of the card readers (a card is in reader N when GARVENEX_CARD=N).
     [Collection("service")]
     public class CardReaderTests
     {
-        static void WithCard(bool inserted, Action call)
+        static void WithCard(string reader, Action call)
         {
-            Environment.SetEnvironmentVariable("GARVENEX_CARD", inserted ? "1" : null);
+            Environment.SetEnvironmentVariable("GARVENEX_CARD", reader);
             try
             {
                 call();
@@ -29,8 +29,8 @@ namespace MercatorGarvenex.Tests
             TextBox box = new TextBox();
             box.Text = "before";
             string noCard = "", refused = "";
-            WithCard(false, delegate { noCard = Host.Console(delegate { garvenex.ReadCardWithGarvenexReader(box); }); });
-            WithCard(true, delegate { refused = Host.Console(delegate { garvenex.ReadCardWithGarvenexReader(box); }); });
+            WithCard(null, delegate { noCard = Host.Console(delegate { garvenex.ReadCardWithGarvenexReader(box); }); });
+            WithCard("1", delegate { refused = Host.Console(delegate { garvenex.ReadCardWithGarvenexReader(box); }); });
             // The no-card message is the French one, not empty.
             Assert.Contains("STOP: Impossible de lire la carte ! Pas de carte dans le logement ?", noCard);
             Assert.Contains("STOP: Not authenticated", refused);
@@ -41,12 +41,14 @@ namespace MercatorGarvenex.Tests
         public void ReaderFollowsTheCardAndRefusesAWrongHash()
         {
             GarvenexReader reader = new GarvenexReader(GarvenexReader.ENVIRONMENT_TEST);
-            WithCard(false, delegate { Assert.False(reader.isCardAvailable()); });
-            WithCard(true, delegate
+            WithCard(null, delegate { Assert.False(reader.isCardAvailable()); });
+            WithCard("1", delegate
             {
                 Assert.True(reader.isCardAvailable());
                 Assert.Equal("Not authenticated", reader.read(Host.Cid, "session", "wrong"));
             });
+            // The card in the second reader is found too.
+            WithCard("2", delegate { Assert.True(reader.isCardAvailable()); });
         }
     }
 }

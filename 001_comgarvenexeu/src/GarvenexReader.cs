@@ -160,15 +160,7 @@ namespace com.garvenex.eu {
 
                         if (result == 0)
                         {
-                            SCardDisconnect(cardHandle, 0);
-                            SCardReleaseContext(hContext);
                             return true;
-                        }
-                        else
-                        {
-                            SCardDisconnect(cardHandle, 0);
-                            SCardReleaseContext(hContext);
-                            return false;
                         }
                     }
                     finally
@@ -365,29 +357,32 @@ namespace com.garvenex.eu {
 
                                     pioSendPci.cbPciLength = 255;
                 
-                                    IntPtr pioRecvPci = GetPciT0();
+                                    IntPtr pciT0 = GetPciT0();
 
-                                    int retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                    int retCode = SCardTransmit(cardHandle, pciT0,
                                             pbCom0,
                                             pbCom0Len,
                                             pioSendPci,
                                             pbRecv0, ref recvLen);
+                                    if (retCode != 0) return "Cannot read card";
 
                                     if (pbRecv0[0] == 0x6A)
                                     {
-                                        retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                        retCode = SCardTransmit(cardHandle, pciT0,
                                             pbCom2,
                                             pbCom2Len,
                                             pioSendPci,
                                             pbRecv2, ref recvLen2);
+                                        if (retCode != 0) return "Cannot read card";
 
                                         if (pbRecv2[0] == 0x6A)
                                         {
-                                            retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                            retCode = SCardTransmit(cardHandle, pciT0,
                                                 pbCom4,
                                                 pbCom4Len,
                                                 pioSendPci,
                                                 pbRecv4, ref recv4Len);
+                                            if (retCode != 0) return "Cannot read card";
 
                                             if (pbRecv4[0] == 0x6A)
                                             {
@@ -398,11 +393,12 @@ namespace com.garvenex.eu {
                                                 providerId = PROVIDER_MASTERCARD;
                                                 pbCom5[4] = pbRecv4[1];
 
-                                                retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                                retCode = SCardTransmit(cardHandle, pciT0,
                                                     pbCom5,
                                                     pbCom5Len,
                                                     pioSendPci,
                                                     pbRecv5, ref recv5Len);
+                                                if (retCode != 0) return "Cannot read card";
                                             }
                                         }
                                         else //Visa
@@ -410,11 +406,12 @@ namespace com.garvenex.eu {
                                             providerId = PROVIDER_VISA;
                                             pbCom3[4] = pbRecv2[1];
 
-                                            retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                            retCode = SCardTransmit(cardHandle, pciT0,
                                                 pbCom3,
                                                 pbCom3Len,
                                                 pioSendPci,
                                                 pbRecv3, ref recvLen3);
+                                            if (retCode != 0) return "Cannot read card";
                                         }
                                     }
                                     else //Maestro
@@ -422,40 +419,45 @@ namespace com.garvenex.eu {
                                         providerId = PROVIDER_MAESTRO;
                                         pbCom1[4] = pbRecv0[1];
 
-                                        retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                        retCode = SCardTransmit(cardHandle, pciT0,
                                             pbCom1,
                                             pbCom1Len,
                                             pioSendPci,
                                             pbRecv1, ref recvLen1);
+                                        if (retCode != 0) return "Cannot read card";
                                     }
 
-                                    retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                    retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom6,
                                         pbCom6Len,
                                         pioSendPci,
                                         pbRecv6, ref recv6Len);
+                                    if (retCode != 0) return "Cannot read card";
 
                                     pbCom7[4] = pbRecv6[1];
 
-                                    retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                    retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom7,
                                         pbCom7Len,
                                         pioSendPci,
                                         pbRecv7, ref recv7Len);
+                                    if (retCode != 0) return "Cannot read card";
 
-                                    retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                    retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom8,
                                         pbCom8Len,
                                         pioSendPci,
                                         pbRecv8, ref recv8Len);
+                                    if (retCode != 0) return "Cannot read card";
 
                                     pbCom9[4] = pbRecv8[1];
 
-                                    retCode = SCardTransmit(cardHandle, IntPtr.Zero,
+                                    retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom9,
                                         pbCom9Len,
                                         pioSendPci,
                                         pbRecv9, ref recv9Len);
+                                    if (retCode != 0) return "Cannot read card";
 
                                     String res = GetAsHexaDecimal(pbRecv9);
                                     res = res.Substring(8);

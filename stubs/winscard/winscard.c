@@ -1,8 +1,8 @@
 /*
  * Plain stand-in of the smart-card reader device: the PC/SC calls
  * (WinScard) that GarvenexReader.isCardAvailable and read make before a
- * card is read. One reader, "Stand-in Reader 0"; a card is in it when the
- * environment variable GARVENEX_CARD is "1".
+ * card is read. Two readers, "Stand-in Reader 1" and "Stand-in Reader 2"; a
+ * card is in reader N when the environment variable GARVENEX_CARD is "N".
  * Built by `dotnet build` of 001_comgarvenexeu/GarvenexReader.csproj, or by hand:
  *   gcc -shared -fPIC -O2 -o libwinscard-stub.so winscard.c
  */
@@ -14,7 +14,7 @@
 #define SCARD_E_INSUFFICIENT_BUFFER 0x80100008
 #define SCARD_E_NO_SMARTCARD 0x8010000C
 
-static const char readers[] = "Stand-in Reader 0\0";
+static const char readers[] = "Stand-in Reader 1\0Stand-in Reader 2\0";
 
 int32_t SCardEstablishContext(uint32_t scope, void *reserved1, void *reserved2, intptr_t *context)
 {
@@ -48,7 +48,7 @@ int32_t SCardConnect(intptr_t context, const char *reader, uint32_t shareMode, u
 {
     const char *inserted = getenv("GARVENEX_CARD");
 
-    if (inserted == NULL || strcmp(inserted, "1") != 0)
+    if (inserted == NULL || strcmp(reader + strlen(reader) - 1, inserted) != 0)
     {
         return (int32_t)SCARD_E_NO_SMARTCARD;
     }
