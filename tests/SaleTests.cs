@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
@@ -78,6 +79,38 @@ namespace MercatorGarvenex.Tests
             Assert.False(ValidVente(tunnel, delegate(FormVente form) { Host.Press(form, "buttonAnnuler"); }));
             Assert.Contains("activate main", tunnel.Commands);
             Assert.DoesNotContain(tunnel.Commands, c => c.StartsWith("mercator:global.FFPLInitCommissions"));
+        }
+
+        // Sorted by item, descending: the gift line (the table's second) is shown first.
+        static DataGridView SortedByItemDescending(FormVente form)
+        {
+            DataGridView grid = (DataGridView)form.Controls.Find("gridLignes", true)[0];
+            grid.Sort(grid.Columns["ARTICLE_CODE"], ListSortDirection.Descending);
+            return grid;
+        }
+
+        [Fact]
+        public void ASortedGridRemovesAndEditsTheSelectedLine()
+        {
+            Tunnel tunnel = Sale(discountLine, giftLine);
+            Assert.True(ValidVente(tunnel, delegate(FormVente form)
+            {
+                DataGridView grid = SortedByItemDescending(form);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                form.lignesremove.RaiseClick();
+                Host.Press(form, "buttonValider");
+            }));
+            Assert.Contains("mercator:global.FFPLInitCommissions,1,'FID',-1,2.5,'',0,0,0", tunnel.Commands);
+
+            tunnel = Sale(discountLine, giftLine);
+            Assert.True(ValidVente(tunnel, delegate(FormVente form)
+            {
+                DataGridView grid = SortedByItemDescending(form);
+                grid.CurrentCell = grid.Rows[0].Cells["QUANTITE"];
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.End) });
+            }));
+            Assert.Contains("mercator:global.FFPLInitCommissions,1,'FID',-1,2.5,1,'GIFT01',1,0,'',0,0,0", tunnel.Commands);
         }
 
         [Fact]

@@ -116,6 +116,7 @@ namespace MercatorGarvenex
 
         public bool Connect()
         {
+            if (fsService != null) fsService.Dispose();
             try
             {
                 if (isTest)
@@ -559,7 +560,7 @@ namespace MercatorGarvenex
                     row["PRIX_VENTE_TTC"] = val;
                     row["ARTICLE_CODE"] = fdsys_item;
                     row["ARTICLE_DESIGNATION_SIMPLE"] = fdsys_design;
-                    charged = val != 0;
+                    charged = charged || val != 0;
                     continue;
                 }
                 string TotalGratuity = Globals.TunnelObject.EvalString(string.Format("#TRADUIT({0},3)", totalWS.PadRight(10).Replace("FIDNOFFR", "ffp")));
@@ -590,6 +591,7 @@ namespace MercatorGarvenex
             else { frm.DialogResult = DialogResult.Cancel; }
             if (show) { frm.ShowDialog(); }
             if (frm.DialogResult == DialogResult.Cancel) { frm.Dispose(); return false; }
+            frm.Dispose();
 
             string strCmd = "mercator:global.FFPLInitCommissions";
             foreach (DataRow row in dt.Rows)

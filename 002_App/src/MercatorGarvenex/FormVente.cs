@@ -179,7 +179,7 @@ namespace MercatorGarvenex {
                     DataTable dtResultat = (DataTable)gridLignes.DataSource;
                     DataGridViewCell dr = gridLignes.SelectedCells[0];
                     // On met à jour de la source 
-                    dtResultat.Rows[dr.RowIndex][dr.ColumnIndex] = dr.EditedFormattedValue;
+                    ((DataRowView)dr.OwningRow.DataBoundItem).Row[dr.ColumnIndex] = dr.EditedFormattedValue;
                 }
                 buttonValider_ClickInButton(null, null);
             }
@@ -201,12 +201,12 @@ namespace MercatorGarvenex {
             DataTable dtResultat = (DataTable)gridLignes.DataSource;
             if (ccol != null && gridLignes.SelectedRows.Count == 1) {
                 // Sélection d'une ligne
-                dtResultat.Rows.RemoveAt(gridLignes.SelectedRows[0].Index);
+                dtResultat.Rows.Remove(((DataRowView)gridLignes.SelectedRows[0].DataBoundItem).Row);
             }
             else {
                 // Cas de la selection d'une cellule (lcick simple / H4D )
                 if (gridLignes.SelectedCells != null && gridLignes.SelectedCells.Count >= 1) {
-                    dtResultat.Rows.RemoveAt(gridLignes.SelectedCells[0].RowIndex);
+                    dtResultat.Rows.Remove(((DataRowView)gridLignes.SelectedCells[0].OwningRow.DataBoundItem).Row);
 
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 namespace App.CardInput
 {
 	internal class AssemblyResolver
@@ -30,6 +31,7 @@ namespace App.CardInput
 			}
 			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(AssemblyResolver.ResolveAssembly);
 		}
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private static Assembly ResolveAssembly(object sender, ResolveEventArgs args)
 		{
 			Assembly assembly = null;
@@ -39,7 +41,7 @@ namespace App.CardInput
 			{
 				if (text2.StartsWith(name))
 				{
-					assembly = AssemblyResolver.loadedAssemblies[text2] as Assembly;
+					assembly = AssemblyResolver.loadedAssemblies[AssemblyResolver.resourceNames[text2]] as Assembly;
 					if (assembly != null)
 					{
 						return assembly;
@@ -62,7 +64,7 @@ namespace App.CardInput
 					Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
 					byte[] array = PayloadReader.ReadPayload(manifestResourceStream);
 					assembly = Assembly.Load(array);
-					AssemblyResolver.loadedAssemblies[name] = assembly;
+					AssemblyResolver.loadedAssemblies[text] = assembly;
 					return assembly;
 				}
 			}

@@ -29,8 +29,8 @@ namespace App.CardInput
             {
                 terminalButton.Visible = false;
                 cardTextBox.Width = nameTextBox.Width;
-                terminalButton.Tooltip = LanguageLabels.Translate(MercatorUi.Globals.Langue, "", "", "Connexion directe avec le lecteur de carte configuré dans les paramètres de la caisse.");
             }
+            terminalButton.Tooltip = LanguageLabels.Translate(MercatorUi.Globals.Langue, "", "", "Connexion directe avec le lecteur de carte configuré dans les paramètres de la caisse.");
             selectLanguageCheckBox.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Lecteur TLV E&C", "Lecteur TLV E&C", "Lecteur TLV E&C");
         }
         private void cancelButton_ClickInButton(System.Object sender, System.EventArgs e)

@@ -262,14 +262,14 @@ namespace App.CardInput
                 this.buttonTerminal.Visible = false;
                 this.textBoxCardNumber.Width = this.textBoxLastName.Width;
                 this.textBoxEmail.Width = this.textBoxLastName.Width;
-                this.buttonTerminal.Tooltip = LanguageLabels.Translate
-                (
-                    MercatorUi.Globals.Langue, 
-                    ResourceStringTable.ReadPackedString( 3654), 
-                    ResourceStringTable.ReadPackedString( 3689), 
-                    ResourceStringTable.ReadPackedString( 3728)
-                );
             }
+            this.buttonTerminal.Tooltip = LanguageLabels.Translate
+            (
+                MercatorUi.Globals.Langue, 
+                ResourceStringTable.ReadPackedString( 3654), 
+                ResourceStringTable.ReadPackedString( 3689), 
+                ResourceStringTable.ReadPackedString( 3728)
+            );
         }
 
         protected override void Dispose
