@@ -175,8 +175,8 @@ namespace MercatorGarvenex
                     return true;
                 }
                 lstEans = new List<StartEndPair>();
-                string[] str1 = result.IndexOf(" ") == -1 ? new string[] { result } : result.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string s in str1)
+                string[] ranges = result.IndexOf(" ") == -1 ? new string[] { result } : result.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string s in ranges)
                 {
                     lstEans.Add(new StartEndPair(s.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries)));
                 }
@@ -200,22 +200,22 @@ namespace MercatorGarvenex
                 return "";
             }
 
-            string Result = "";
+            string result = "";
             if (cardnumber != "")
             {
-                Result = accessWS(cardnumber, "", "", "", "", "", "", "", "", "", "", "", "", "#14#");
-                if (Result == null)
+                result = accessWS(cardnumber, "", "", "", "", "", "", "", "", "", "", "", "", "#14#");
+                if (result == null)
                 {
                     return "";
                 }
-                if (Result == "GarvenexError#13#" && !again)
+                if (result == "GarvenexError#13#" && !again)
                 {
                     Connect();
                     return GetMemberByCard(cardnumber, true);
                 }
                 else
                 {
-                    return Result;
+                    return result;
                 }
             }
             else
@@ -264,22 +264,22 @@ namespace MercatorGarvenex
             }
         }
 
-        internal string GetMemberValue(string email, string field)
+        internal string FindMemberByEmailAndCard(string email, string cardnumber)
         {
-            string result = accessWS(field, email, "", "", "", "", "", "", "", "", "", "", "", ResourceStringTable.ReadPackedString(3651));
+            string result = accessWS(cardnumber, email, "", "", "", "", "", "", "", "", "", "", "", ResourceStringTable.ReadPackedString(3651));
             return Api.IsNull(result, "");
         }
 
-        internal string FindMemberByIdentity(string zt1, string zn1, string zt2, string zn2)
+        internal string FindMemberByIdentity(string name, string surname, string birthdate, string postalcode)
         {
-            return FindMemberByIdentity(zt1, zn1, zt2, zn2, false);
+            return FindMemberByIdentity(name, surname, birthdate, postalcode, false);
         }
-        private string FindMemberByIdentity(string zt1, string zn1, string zt2, string zn2, bool again)
+        private string FindMemberByIdentity(string name, string surname, string birthdate, string postalcode, bool again)
         {
-            zt1 = zt1.Trim();
-            zn1 = zn1.Trim();
-            zt2 = zt2.Trim();
-            zn2 = zn2.Trim();
+            name = name.Trim();
+            surname = surname.Trim();
+            birthdate = birthdate.Trim();
+            postalcode = postalcode.Trim();
             if (!isOk)
             {
                 Connect();
@@ -290,7 +290,7 @@ namespace MercatorGarvenex
             }
 
             string result = "";
-            result = accessWS("", "", "", zt1, zn1, zt2, "", "", "", zn2, "", "", "", "#55#");
+            result = accessWS("", "", "", name, surname, birthdate, "", "", "", postalcode, "", "", "", "#55#");
             if (result == null)
             {
                 return "";
@@ -298,7 +298,7 @@ namespace MercatorGarvenex
             if (result == "GarvenexError#13#" && !again)
             {
                 Connect();
-                return FindMemberByIdentity(zt1, zn1, zt2, zn2, true);
+                return FindMemberByIdentity(name, surname, birthdate, postalcode, true);
             }
             else
             {
@@ -306,9 +306,9 @@ namespace MercatorGarvenex
             }
         }
 
-        internal string GetMemberValueByIdentity(string zt1, string zn1, string zt2, string zn2, string field)
+        internal string FindMemberByIdentityAndCard(string name, string surname, string birthdate, string postalcode, string cardnumber)
         {
-            string result = accessWS(field, "", "", zt1, zn1, zt2, "", "", "", zn2, "", "", "", ResourceStringTable.ReadPackedString(3651));
+            string result = accessWS(cardnumber, "", "", name, surname, birthdate, "", "", "", postalcode, "", "", "", ResourceStringTable.ReadPackedString(3651));
             return Api.IsNull(result, "");
         }
 
@@ -340,27 +340,27 @@ namespace MercatorGarvenex
                 return "";
             }
 
-            string Result = "";
+            string result = "";
             if (email != "")
             {
-                Result = accessWS(cardnumber, email, title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, "#14#");
+                result = accessWS(cardnumber, email, title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, "#14#");
             }
             else
             {
-                Result = accessWS(cardnumber, "", title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, ResourceStringTable.ReadPackedString(6815));
+                result = accessWS(cardnumber, "", title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, ResourceStringTable.ReadPackedString(6815));
             }
-            if (Result == null)
+            if (result == null)
             {
                 return "";
             }
-            if (Result == "GarvenexError#13#" && !again)
+            if (result == "GarvenexError#13#" && !again)
             {
                 Connect();
                 return FindMemberFull(cardnumber, email, title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, true);
             }
             else
             {
-                return Result;
+                return result;
             }
         }
 
@@ -434,12 +434,12 @@ namespace MercatorGarvenex
             return result;
         }
 
-        string accessWS(string cardnumber, string email, string title, string name, string surname, string birthdate, string streetname, string numberstreet, string boxstreet, string postalcode, string city, string country, string language, string webservice)
+        string accessWS(string cardnumber, string email, string title, string name, string surname, string birthdate, string streetname, string numberstreet, string boxstreet, string postalcode, string city, string country, string language, string scenario)
         {
             string result = null;
             try
             {
-                result = fsService.getMemberID(crid, activeConnectionId, cardnumber, email, title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, username, webservice, Api.Xsha1(hash + "-" + crid + "-" + activeConnectionId + "-" + webservice + "-" + hash).ToLower());
+                result = fsService.getMemberID(crid, activeConnectionId, cardnumber, email, title, name, surname, birthdate, streetname, numberstreet, boxstreet, postalcode, city, country, language, username, scenario, Api.Xsha1(hash + "-" + crid + "-" + activeConnectionId + "-" + scenario + "-" + hash).ToLower());
             }
             catch (Exception ex)
             {
@@ -472,7 +472,7 @@ namespace MercatorGarvenex
             }
             if (result.StartsWith("GarvenexError"))
             {
-                Api.Stop("getRules: " + GetLanguageLabel(result.ToString()) + " - " + result.ToString());
+                Api.Stop("getRules: " + GetLanguageLabel(result) + " - " + result);
                 return null;
             }
 
@@ -563,9 +563,9 @@ namespace MercatorGarvenex
                     charged = charged || val != 0;
                     continue;
                 }
-                string TotalGratuity = Globals.TunnelObject.EvalString(string.Format("#TRADUIT({0},3)", totalWS.PadRight(10).Replace("FIDNOFFR", "ffp")));
-                string incorporationMessageMember = Globals.TunnelObject.EvalString(string.Format("#TRIM(#TRADUIT({0},{1}))", TotalGratuity.PadRight(10).Replace("FIDNOFFR", "ffp"), Globals.Langue)).Trim();
-                if (incorporationMessageMember == "")
+                string giftArticleCode = Globals.TunnelObject.EvalString(string.Format("#TRADUIT({0},3)", totalWS.PadRight(10).Replace("FIDNOFFR", "ffp")));
+                string giftDesignation = Globals.TunnelObject.EvalString(string.Format("#TRIM(#TRADUIT({0},{1}))", giftArticleCode.PadRight(10).Replace("FIDNOFFR", "ffp"), Globals.Langue)).Trim();
+                if (giftDesignation == "")
                 {
                     Dialogs.Stop(string.Format(LanguageLabels.Translate(Globals.Langue, "Attention, ART_FIDE.FDSYS_DESC est vide, corrigez la fiche article {0}"), totalWS));
                     return false;
@@ -573,8 +573,8 @@ namespace MercatorGarvenex
 
                 row["QUANTITE"] = 1;
                 row["PRIX_VENTE_TTC"] = 0;
-                row["ARTICLE_CODE"] = TotalGratuity;
-                row["ARTICLE_DESIGNATION_SIMPLE"] = incorporationMessageMember;
+                row["ARTICLE_CODE"] = giftArticleCode;
+                row["ARTICLE_DESIGNATION_SIMPLE"] = giftDesignation;
                 charged = true;
             }
 
@@ -607,12 +607,12 @@ namespace MercatorGarvenex
             return true;
         }
 
-        string getTotalWithFidelity(string artID, string trueTotal, string articleCount, bool isSpecialReglement, string splitedTotal, string date, string memberId, string groupId)
+        string getTotalWithFidelity(string ruleId, string trueTotal, string articleCount, bool isCredit, string comment, string date, string memberId, string groupId)
         {
             string result = "";
             try
             {
-                result = fsService.getTotalWithFidelity(crid, activeConnectionId, username, artID, trueTotal, articleCount, isSpecialReglement ? "true" : "false", splitedTotal, date, memberId, "#10#", Api.Xsha1(hash + "-" + crid + "-" + activeConnectionId + "-" + memberId + "-" + trueTotal + "-" + groupId + "-" + hash).ToLower(), groupId);
+                result = fsService.getTotalWithFidelity(crid, activeConnectionId, username, ruleId, trueTotal, articleCount, isCredit ? "true" : "false", comment, date, memberId, "#10#", Api.Xsha1(hash + "-" + crid + "-" + activeConnectionId + "-" + memberId + "-" + trueTotal + "-" + groupId + "-" + hash).ToLower(), groupId);
             }
             catch (Exception ex)
             {
@@ -621,7 +621,7 @@ namespace MercatorGarvenex
             }
             if (result.StartsWith("GarvenexError"))
             {
-                Dialogs.Stop("getTotalWithFidelity: " + GetLanguageLabel(result.ToString()) + " - " + result.ToString());
+                Dialogs.Stop("getTotalWithFidelity: " + GetLanguageLabel(result) + " - " + result);
                 return "";
             }
             return result;
@@ -641,7 +641,7 @@ namespace MercatorGarvenex
             }
             if (result.StartsWith("GarvenexError"))
             {
-                Api.Stop("confirmAndValidTransaction: " + GetLanguageLabel(result.ToString()) + " - " + result.ToString());
+                Api.Stop("confirmAndValidTransaction: " + GetLanguageLabel(result) + " - " + result);
                 return false;
             }
             return true;
@@ -661,7 +661,7 @@ namespace MercatorGarvenex
             }
             if (result.StartsWith("GarvenexError"))
             {
-                Api.Stop("dropTransaction: " + GetLanguageLabel(result.ToString()) + " - " + result.ToString());
+                Api.Stop("dropTransaction: " + GetLanguageLabel(result) + " - " + result);
                 return false;
             }
             return true;
@@ -681,7 +681,7 @@ namespace MercatorGarvenex
             }
             if (result.StartsWith("GarvenexError"))
             {
-                Api.Stop("releaseConnectionWithGarvenex: " + GetLanguageLabel(result.ToString()) + " - " + result.ToString());
+                Api.Stop("releaseConnectionWithGarvenex: " + GetLanguageLabel(result) + " - " + result);
                 return false;
             }
             return true;
@@ -744,7 +744,7 @@ namespace MercatorGarvenex
             {
                 try
                 {
-                    GarvenexReader fr = new GarvenexReader(isTest ? 0 : 1);
+                    GarvenexReader fr = new GarvenexReader(isTest ? GarvenexReader.ENVIRONMENT_TEST : GarvenexReader.ENVIRONMENT_PROD);
                     if (fr.isCardAvailable())
                     {
                         strresult = fr.read(crid, activeConnectionId, Api.Xsha1(requestString + "-" + crid + "-" + activeConnectionId + "-" + requestString).ToLower());

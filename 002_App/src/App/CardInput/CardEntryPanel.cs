@@ -74,7 +74,7 @@ namespace App.CardInput
                     garvenex.memberForm.ResultCode = "";
                     string language = LanguageSelector.SelectLanguage(MercatorUi.Globals.Langue, garvenex);
                     if (language == "") return;
-                    garvenex.memberForm.ResultCode = garvenex.GetMemberValue(nameTextBox.Text, language);
+                    garvenex.memberForm.ResultCode = garvenex.FindMemberByEmailAndCard(nameTextBox.Text, language);
                 }
 
             if (garvenex.memberForm.ResultCode != "")

@@ -134,7 +134,7 @@ namespace App.CardInput
     				
     			// Sends the same four fields, with the date again as yyyyMMdd text, plus the code
     			// just obtained.
-    			classGarvenex.memberForm.ResultCode = classGarvenex.GetMemberValueByIdentity( this.FirstTextBox.Text, this.SecondTextBox.Text, this.DateInput.Value.ToString( "yyyyMMdd" ), this.ThirdTextBox.Text, _codeEmployeGarvenex );
+    			classGarvenex.memberForm.ResultCode = classGarvenex.FindMemberByIdentityAndCard( this.FirstTextBox.Text, this.SecondTextBox.Text, this.DateInput.Value.ToString( "yyyyMMdd" ), this.ThirdTextBox.Text, _codeEmployeGarvenex );
     		}
     
     		// Reached on every successful path, including a reply that needed no second call.
