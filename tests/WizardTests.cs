@@ -69,13 +69,13 @@ namespace MercatorGarvenex.Tests
             ClassGarvenex garvenex = Host.Connected();
             Assert.Equal("100003", Run(garvenex, delegate(WizardForm form)
             {
-                Assert.Equal("famille.peeters@example.be", form.FirstStep.nameTextBox.Text);
+                Assert.Equal("famille.peeters@example.be", form.FirstStep.emailTextBox.Text);
                 Host.WhenShown<CardReaderForm>(delegate(CardReaderForm reader)
                 {
                     reader.CardNumberTextBox.Text = "6034560000000026";
                     Host.Press(reader, "okButton");
                 });
-                Host.Press(form.FirstStep, "searchNameButton");
+                Host.Press(form.FirstStep, "searchEmailButton");
             }, "", "famille.peeters@example.be"));
 
             Assert.Equal("", Run(garvenex, delegate(WizardForm form) { Host.Press(form.FirstStep, "cancelButton"); }));
@@ -91,10 +91,10 @@ namespace MercatorGarvenex.Tests
                 CustomerSearchPanel search = form.SecondStep;
                 Host.Press(form.FirstStep, "lookupMemberButton");
                 Assert.Equal(WizardForm.ActiveUserControl.GetMember2, form.ActiveStep);
-                Assert.Equal("Lambert", search.FirstTextBox.Text);
-                Color before = search.SecondTextBox.BackColor;
-                Host.Press(search, "btnAppuisRecharger");
-                Assert.NotEqual(before, search.SecondTextBox.BackColor);
+                Assert.Equal("Lambert", search.LastNameTextBox.Text);
+                Color before = search.FirstNameTextBox.BackColor;
+                Host.Press(search, "btnSearch");
+                Assert.NotEqual(before, search.FirstNameTextBox.BackColor);
                 Assert.True(form.Visible);
                 Assert.Equal("", form.ResultCode);
 
@@ -103,8 +103,8 @@ namespace MercatorGarvenex.Tests
                 Assert.True(form.FirstStep.Visible);
 
                 Host.Press(form.FirstStep, "lookupMemberButton");
-                search.SecondTextBox.Text = "Marie";
-                Host.Press(search, "btnAppuisRecharger");
+                search.FirstNameTextBox.Text = "Marie";
+                Host.Press(search, "btnSearch");
             }, "", "", "", "Lambert", "", "24/12/1991", "", "", "", "75011"));
         }
 
@@ -147,7 +147,7 @@ namespace MercatorGarvenex.Tests
                     Assert.Equal("Martin", register.textBoxLastName.Text);
                     register.comboBoxTitle.SelectedIndex = 0;
                     register.comboBoxCountry.SelectedIndex = 0;
-                    register.comboBoxDocumentType.SelectedIndex = 0;
+                    register.comboBoxLanguage.SelectedIndex = 0;
                     // Declined at the second confirmation: nothing registered, the form stays.
                     Host.Press(register, "buttonOk");
                     Assert.True(form.Visible);

@@ -22,16 +22,16 @@ namespace App.CardInput
 
                 searchCardButton.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, searchCardButton.Text);
                 newMemberButton.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, newMemberButton.Text);
-                searchNameButton.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, searchNameButton.Text);
+                searchEmailButton.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, searchEmailButton.Text);
                 lookupMemberButton.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, lookupMemberButton.Text);
             }
             if (!garvenex.TunnelEnabled)
             {
                 terminalButton.Visible = false;
-                cardTextBox.Width = nameTextBox.Width;
+                cardTextBox.Width = emailTextBox.Width;
             }
             terminalButton.Tooltip = LanguageLabels.Translate(MercatorUi.Globals.Langue, "", "", "Connexion directe avec le lecteur de carte configuré dans les paramètres de la caisse.");
-            selectLanguageCheckBox.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Lecteur TLV E&C", "Lecteur TLV E&C", "Lecteur TLV E&C");
+            askCardCheckBox.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Lecteur TLV E&C", "Lecteur TLV E&C", "Lecteur TLV E&C");
         }
         private void cancelButton_ClickInButton(System.Object sender, System.EventArgs e)
         {
@@ -61,20 +61,20 @@ namespace App.CardInput
             garvenex.memberForm.ResultCode = "";
         }
 
-        private void searchNameButton_Click(System.Object sender, System.EventArgs e)
+        private void searchEmailButton_Click(System.Object sender, System.EventArgs e)
         {
-            if (nameTextBox.Text.Trim() == "")
+            if (emailTextBox.Text.Trim() == "")
             {
-                nameTextBox.Focus();
+                emailTextBox.Focus();
                 return;
             }
-            garvenex.memberForm.ResultCode = garvenex.FindMemberIdByEmail(nameTextBox.Text);
-            if (garvenex.memberForm.ResultCode.EndsWith("*") || (garvenex.memberForm.ResultCode != "" && !garvenex.memberForm.ResultCode.StartsWith("$") && selectLanguageCheckBox.Checked))
+            garvenex.memberForm.ResultCode = garvenex.FindMemberIdByEmail(emailTextBox.Text);
+            if (garvenex.memberForm.ResultCode.EndsWith("*") || (garvenex.memberForm.ResultCode != "" && !garvenex.memberForm.ResultCode.StartsWith("$") && askCardCheckBox.Checked))
                 {
                     garvenex.memberForm.ResultCode = "";
-                    string language = LanguageSelector.SelectLanguage(MercatorUi.Globals.Langue, garvenex);
-                    if (language == "") return;
-                    garvenex.memberForm.ResultCode = garvenex.FindMemberByEmailAndCard(nameTextBox.Text, language);
+                    string card = LanguageSelector.SelectCard(MercatorUi.Globals.Langue, garvenex);
+                    if (card == "") return;
+                    garvenex.memberForm.ResultCode = garvenex.FindMemberByEmailAndCard(emailTextBox.Text, card);
                 }
 
             if (garvenex.memberForm.ResultCode != "")
@@ -97,11 +97,11 @@ namespace App.CardInput
             }
         }
 
-        private void nameTextBox_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void emailTextBox_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
-                searchNameButton_Click(null, null);
+                searchEmailButton_Click(null, null);
                 e.Handled = true;
             }
         }
@@ -110,16 +110,16 @@ namespace App.CardInput
         {
 
             garvenex.memberForm.ResultCode = "";
-            garvenex.memberForm.SecondStep.SecondTextBox.Text = firstNameValue;
-            garvenex.memberForm.SecondStep.FirstTextBox.Text = lastNameValue;
-            garvenex.memberForm.SecondStep.ThirdTextBox.Text = postalCodeValue;
+            garvenex.memberForm.SecondStep.FirstNameTextBox.Text = firstNameValue;
+            garvenex.memberForm.SecondStep.LastNameTextBox.Text = lastNameValue;
+            garvenex.memberForm.SecondStep.PostalCodeTextBox.Text = postalCodeValue;
             System.DateTime birthDate = DateTime.Now;
             try
             {
                 birthDate = DateTime.ParseExact(birthDateValue, "dd/MM/yyyy", System.Globalization.DateTimeFormatInfo.InvariantInfo);
             }
             catch { }
-            garvenex.memberForm.SecondStep.DateInput.Value = birthDate;
+            garvenex.memberForm.SecondStep.BirthDateInput.Value = birthDate;
             garvenex.memberForm.ActiveStep = WizardForm.ActiveUserControl.GetMember2;
 
         }
@@ -129,7 +129,7 @@ namespace App.CardInput
             garvenex.memberForm.ResultCode = "";
             garvenex.memberForm.ThirdStep.textBoxFirstName.Text = firstNameValue;
             garvenex.memberForm.ThirdStep.textBoxLastName.Text = lastNameValue;
-            garvenex.memberForm.ThirdStep.textBoxAddressNumber.Text = phoneValue;
+            garvenex.memberForm.ThirdStep.textBoxAddressNumber.Text = streetNumberValue;
             System.DateTime birthDate = DateTime.Now;
             try
             {
@@ -137,15 +137,15 @@ namespace App.CardInput
             }
             catch { }
             garvenex.memberForm.ThirdStep.dateTimeBirthDate.Value = birthDate;
-            garvenex.memberForm.ThirdStep.textBoxAddressSuffix.Text = notesValue;
-            garvenex.memberForm.ThirdStep.textBoxEmail.Text = nameTextBox.Text;
+            garvenex.memberForm.ThirdStep.textBoxAddressSuffix.Text = boxValue;
+            garvenex.memberForm.ThirdStep.textBoxEmail.Text = emailTextBox.Text;
             garvenex.memberForm.ThirdStep.textBoxCity.Text = cityValue;
             garvenex.memberForm.ThirdStep.textBoxPostalCode.Text = postalCodeValue;
             garvenex.memberForm.ThirdStep.textBoxAddress.Text = streetValue;
             garvenex.memberForm.ThirdStep.textBoxCardNumber.Text = cardTextBox.Text;
             garvenex.memberForm.ThirdStep.comboBoxTitle.SelectedValue = titleValue;
             garvenex.memberForm.ThirdStep.comboBoxCountry.SelectedValue = countryValue;
-            garvenex.memberForm.ThirdStep.comboBoxDocumentType.SelectedValue = genderValue;
+            garvenex.memberForm.ThirdStep.comboBoxLanguage.SelectedValue = languageValue;
             garvenex.memberForm.ThirdStep.Location = this.Location;
             garvenex.memberForm.ActiveStep = WizardForm.ActiveUserControl.GetMember3;
 
@@ -175,23 +175,23 @@ namespace App.CardInput
         internal string firstNameValue = "";
         internal string lastNameValue = "";
         internal string birthDateValue = "";
-        internal string phoneValue = "";
-        internal string genderValue = "";
+        internal string streetNumberValue = "";
+        internal string languageValue = "";
         internal string cityValue = "";
         internal string postalCodeValue = "";
         internal string streetValue = "";
-        internal string notesValue = "";
+        internal string boxValue = "";
         internal string titleValue = "";
         internal string countryValue = "";
 
         internal System.Windows.Forms.TextBox cardTextBox;
-        internal System.Windows.Forms.TextBox nameTextBox;
-        private DevComponents.DotNetBar.Controls.CheckBoxX selectLanguageCheckBox;
+        internal System.Windows.Forms.TextBox emailTextBox;
+        private DevComponents.DotNetBar.Controls.CheckBoxX askCardCheckBox;
         private MercatorUi.BoutonsPro.BleuPro bottomPanel;
         internal MercatorUi.BoutonsPro.ButtonXPro cancelButton;
         private System.ComponentModel.IContainer components;
         private MercatorUi.ButtonsForVfp.MercatorButtonX searchCardButton;
-        private MercatorUi.ButtonsForVfp.MercatorButtonX searchNameButton;
+        private MercatorUi.ButtonsForVfp.MercatorButtonX searchEmailButton;
         private DevComponents.DotNetBar.ButtonX terminalButton;
         private DevComponents.DotNetBar.ButtonX cardReaderButton;
         private MercatorUi.ButtonsForVfp.MercatorButtonX lookupMemberButton;
@@ -200,13 +200,13 @@ namespace App.CardInput
         private void InitializeComponent()
         {
             this.cardTextBox = new System.Windows.Forms.TextBox();
-            this.nameTextBox = new System.Windows.Forms.TextBox();
-            this.selectLanguageCheckBox = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.emailTextBox = new System.Windows.Forms.TextBox();
+            this.askCardCheckBox = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.bottomPanel = new MercatorUi.BoutonsPro.BleuPro();
             this.cancelButton = new MercatorUi.BoutonsPro.ButtonXPro();
             this.newMemberButton = new MercatorUi.ButtonsForVfp.MercatorButtonX();
             this.lookupMemberButton = new MercatorUi.ButtonsForVfp.MercatorButtonX();
-            this.searchNameButton = new MercatorUi.ButtonsForVfp.MercatorButtonX();
+            this.searchEmailButton = new MercatorUi.ButtonsForVfp.MercatorButtonX();
             this.searchCardButton = new MercatorUi.ButtonsForVfp.MercatorButtonX();
             this.terminalButton = new DevComponents.DotNetBar.ButtonX();
             this.cardReaderButton = new DevComponents.DotNetBar.ButtonX();
@@ -221,24 +221,24 @@ namespace App.CardInput
             this.cardTextBox.TabIndex = 0;
             this.cardTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cardTextBox_KeyPress);
             // 
-            // nameTextBox
+            // emailTextBox
             // 
-            this.nameTextBox.Location = new System.Drawing.Point(63, 103);
-            this.nameTextBox.Name = ResourceStringTable.ReadPackedString(1339);
-            this.nameTextBox.Size = new System.Drawing.Size(181, 20);
-            this.nameTextBox.TabIndex = 4;
-            this.nameTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.nameTextBox_KeyPress);
+            this.emailTextBox.Location = new System.Drawing.Point(63, 103);
+            this.emailTextBox.Name = ResourceStringTable.ReadPackedString(1339);
+            this.emailTextBox.Size = new System.Drawing.Size(181, 20);
+            this.emailTextBox.TabIndex = 4;
+            this.emailTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.emailTextBox_KeyPress);
             // 
-            // selectLanguageCheckBox
+            // askCardCheckBox
             // 
-            this.selectLanguageCheckBox.BackgroundStyle.Class = "";
-            this.selectLanguageCheckBox.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.selectLanguageCheckBox.Location = new System.Drawing.Point(63, 129);
-            this.selectLanguageCheckBox.Name = ResourceStringTable.ReadPackedString(11132);
-            this.selectLanguageCheckBox.Size = new System.Drawing.Size(181, 23);
-            this.selectLanguageCheckBox.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.selectLanguageCheckBox.TabIndex = 6;
-            this.selectLanguageCheckBox.Text = ResourceStringTable.ReadPackedString(11167);
+            this.askCardCheckBox.BackgroundStyle.Class = "";
+            this.askCardCheckBox.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.askCardCheckBox.Location = new System.Drawing.Point(63, 129);
+            this.askCardCheckBox.Name = ResourceStringTable.ReadPackedString(11132);
+            this.askCardCheckBox.Size = new System.Drawing.Size(181, 23);
+            this.askCardCheckBox.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.askCardCheckBox.TabIndex = 6;
+            this.askCardCheckBox.Text = ResourceStringTable.ReadPackedString(11167);
             // 
             // bottomPanel
             // 
@@ -301,23 +301,23 @@ namespace App.CardInput
             this.lookupMemberButton.TextN = ResourceStringTable.ReadPackedString(11800);
             this.lookupMemberButton.Click += new System.EventHandler(this.lookupMemberButton_Click);
             // 
-            // searchNameButton
+            // searchEmailButton
             // 
-            this.searchNameButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.searchNameButton.BackColor = System.Drawing.Color.Transparent;
-            this.searchNameButton.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.searchNameButton.Font = new System.Drawing.Font(ResourceStringTable.ReadPackedString(1436), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.searchNameButton.Image = ImageResources.user_search;
-            this.searchNameButton.Location = new System.Drawing.Point(333, 87);
-            this.searchNameButton.Name = ResourceStringTable.ReadPackedString(11891);
-            this.searchNameButton.Size = new System.Drawing.Size(120, 48);
-            this.searchNameButton.SubItemsExpandWidth = 16;
-            this.searchNameButton.TabIndex = 5;
-            this.searchNameButton.Text = ResourceStringTable.ReadPackedString(11914);
-            this.searchNameButton.Text0 = ResourceStringTable.ReadPackedString(11914);
-            this.searchNameButton.TextE = ResourceStringTable.ReadPackedString(11949);
-            this.searchNameButton.TextN = ResourceStringTable.ReadPackedString(11982);
-            this.searchNameButton.Click += new System.EventHandler(this.searchNameButton_Click);
+            this.searchEmailButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.searchEmailButton.BackColor = System.Drawing.Color.Transparent;
+            this.searchEmailButton.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+            this.searchEmailButton.Font = new System.Drawing.Font(ResourceStringTable.ReadPackedString(1436), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.searchEmailButton.Image = ImageResources.user_search;
+            this.searchEmailButton.Location = new System.Drawing.Point(333, 87);
+            this.searchEmailButton.Name = ResourceStringTable.ReadPackedString(11891);
+            this.searchEmailButton.Size = new System.Drawing.Size(120, 48);
+            this.searchEmailButton.SubItemsExpandWidth = 16;
+            this.searchEmailButton.TabIndex = 5;
+            this.searchEmailButton.Text = ResourceStringTable.ReadPackedString(11914);
+            this.searchEmailButton.Text0 = ResourceStringTable.ReadPackedString(11914);
+            this.searchEmailButton.TextE = ResourceStringTable.ReadPackedString(11949);
+            this.searchEmailButton.TextN = ResourceStringTable.ReadPackedString(11982);
+            this.searchEmailButton.Click += new System.EventHandler(this.searchEmailButton_Click);
             // 
             // searchCardButton
             // 
@@ -368,12 +368,12 @@ namespace App.CardInput
             this.BackColor = System.Drawing.Color.Transparent;
             this.Controls.Add(this.cardReaderButton);
             this.Controls.Add(this.bottomPanel);
-            this.Controls.Add(this.selectLanguageCheckBox);
+            this.Controls.Add(this.askCardCheckBox);
             this.Controls.Add(this.terminalButton);
             this.Controls.Add(this.newMemberButton);
             this.Controls.Add(this.lookupMemberButton);
-            this.Controls.Add(this.searchNameButton);
-            this.Controls.Add(this.nameTextBox);
+            this.Controls.Add(this.searchEmailButton);
+            this.Controls.Add(this.emailTextBox);
             this.Controls.Add(this.searchCardButton);
             this.Controls.Add(this.cardTextBox);
             this.DoubleBuffered = true;

@@ -3,7 +3,7 @@
  * constructor to find the member, storing the reply in its memberForm.ResultCode. The first field
  * that fails is highlighted red and given focus, and the highlight is cleared when focus leaves
  * it. A reply that is empty or starts with "XXXX" shows a stop dialog and keeps the panel open.
- * Otherwise a second lookup may run with a code from LanguageSelector before memberForm is closed,
+ * Otherwise a second lookup may run with a card from LanguageSelector before memberForm is closed,
  * while Cancel only moves memberForm's wizard step back.
  */
 using System;
@@ -23,18 +23,18 @@ namespace App.CardInput
 		/// </summary>
 		private ClassGarvenex classGarvenex;
 		private IContainer components;
-		private MercatorUi._BaseClasses.MercatorLabelX lblFirst;
-		private MercatorUi._BaseClasses.MercatorLabelX lblSecond;
-		private MercatorUi._BaseClasses.MercatorLabelX lblDate;
-		private MercatorUi._BaseClasses.MercatorLabelX lblThird;
-		internal TextBox FirstTextBox;
-		internal TextBox SecondTextBox;
-		internal MercatorUi._BaseClasses.MercatorDateTimeInput DateInput;
-		internal TextBox ThirdTextBox;
-		private DevComponents.DotNetBar.Controls.CheckBoxX chkSendmailToCustomer;
+		private MercatorUi._BaseClasses.MercatorLabelX lblLastName;
+		private MercatorUi._BaseClasses.MercatorLabelX lblFirstName;
+		private MercatorUi._BaseClasses.MercatorLabelX lblBirthDate;
+		private MercatorUi._BaseClasses.MercatorLabelX lblPostalCode;
+		internal TextBox LastNameTextBox;
+		internal TextBox FirstNameTextBox;
+		internal MercatorUi._BaseClasses.MercatorDateTimeInput BirthDateInput;
+		internal TextBox PostalCodeTextBox;
+		private DevComponents.DotNetBar.Controls.CheckBoxX chkAskCard;
 		private MercatorUi.BoutonsPro.BleuPro buttonPanel;
 		private MercatorUi.BoutonsPro.ButtonXPro btnAnnuler;
-		private MercatorUi.BoutonsPro.ButtonXPro btnAppuisRecharger;
+		private MercatorUi.BoutonsPro.ButtonXPro btnSearch;
 		private DevComponents.DotNetBar.Validator.Highlighter highlighter1;
 		
 		public CustomerSearchPanel(ClassGarvenex _classGarvenex):base()
@@ -46,7 +46,7 @@ namespace App.CardInput
 			if (MercatorUi.Globals.DateMDY) {
 				// Runs after InitializeComponent so that it overrides the designer's custom format
 				// instead of being overwritten by it.
-				this.DateInput.CustomFormat = "MM/dd/yyyy";
+				this.BirthDateInput.CustomFormat = "MM/dd/yyyy";
 			}
 			
 			// Traductions diverses
@@ -54,13 +54,13 @@ namespace App.CardInput
 				// Only German relabels the four field labels; other languages keep the designer
 				// text. The checkbox caption below is translated for every language.
 				case MercatorApi.ApiLangues.Allemand:
-					this.lblFirst.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblFirst.Text);
-					this.lblSecond.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblSecond.Text);
-					this.lblDate.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblDate.Text);
-					this.lblThird.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblThird.Text);
+					this.lblLastName.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblLastName.Text);
+					this.lblFirstName.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblFirstName.Text);
+					this.lblBirthDate.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblBirthDate.Text);
+					this.lblPostalCode.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, this.lblPostalCode.Text);
 					break;
 			}
-			this.chkSendmailToCustomer.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Emailid in the e-mail", "Envoyer un e-mail au client", "Envoyer un e-mail au client");
+			this.chkAskCard.Text = LanguageLabels.Translate(MercatorUi.Globals.Langue, "Emailid in the e-mail", "Envoyer un e-mail au client", "Envoyer un e-mail au client");
 		}
 		
 		internal void OnCancelClick(object sender, EventArgs e)
@@ -69,41 +69,41 @@ namespace App.CardInput
 			classGarvenex.memberForm.ActiveStep = WizardForm.ActiveUserControl.GetMember1;
 		}
 		
-		void btnAppuisRechargerClick(object sender, EventArgs e)
+		void btnSearchClick(object sender, EventArgs e)
 		{
     		// Vérifications
-    		if (this.FirstTextBox.Text.Trim( ) == "")
+    		if (this.LastNameTextBox.Text.Trim( ) == "")
     		{
-    			this.highlighter1.SetHighlightColor( this.FirstTextBox, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
-    			this.FirstTextBox.Focus( );
+    			this.highlighter1.SetHighlightColor( this.LastNameTextBox, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
+    			this.LastNameTextBox.Focus( );
     			return;
     		}
     		
-    		if (this.SecondTextBox.Text.Trim( ) == "")
+    		if (this.FirstNameTextBox.Text.Trim( ) == "")
     		{
-    			this.highlighter1.SetHighlightColor( this.SecondTextBox, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
-    			this.SecondTextBox.Focus( );
+    			this.highlighter1.SetHighlightColor( this.FirstNameTextBox, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
+    			this.FirstNameTextBox.Focus( );
     			return;
     		}
     		
     		// Refuses a birth date of today or later, and a value exactly equal to 1 January 1900;
     		// for example, today's date is refused even though it is not in the future.
-    		if ((this.DateInput.Value >= DateTime.Today) || (this.DateInput.Value == new DateTime(1900, 1, 1))) 
+    		if ((this.BirthDateInput.Value >= DateTime.Today) || (this.BirthDateInput.Value == new DateTime(1900, 1, 1))) 
     		{
-    			this.highlighter1.SetHighlightColor( this.DateInput, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
-    			this.DateInput.Focus( );
+    			this.highlighter1.SetHighlightColor( this.BirthDateInput, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
+    			this.BirthDateInput.Focus( );
     			return;
     		}
 
-    		if (this.ThirdTextBox.Text.Trim( ) == "")
+    		if (this.PostalCodeTextBox.Text.Trim( ) == "")
     		{
-    			this.highlighter1.SetHighlightColor( this.ThirdTextBox, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
-    			this.ThirdTextBox.Focus( );
+    			this.highlighter1.SetHighlightColor( this.PostalCodeTextBox, DevComponents.DotNetBar.Validator.eHighlightColor.Red );
+    			this.PostalCodeTextBox.Focus( );
     			return;
     		}
     
     		// Enregistrement des informations du client grâce à la carte
-    		classGarvenex.memberForm.ResultCode = classGarvenex.FindMemberByIdentity( this.FirstTextBox.Text, this.SecondTextBox.Text, this.DateInput.Value.ToString( "yyyyMMdd" ), this.ThirdTextBox.Text );
+    		classGarvenex.memberForm.ResultCode = classGarvenex.FindMemberByIdentity( this.LastNameTextBox.Text, this.FirstNameTextBox.Text, this.BirthDateInput.Value.ToString( "yyyyMMdd" ), this.PostalCodeTextBox.Text );
 
     		// An empty reply or one starting with "XXXX" is handled as a communication failure.
     		// The message adds the label and the raw code on new lines only when the reply is
@@ -119,22 +119,22 @@ namespace App.CardInput
     		}
 
     		// Past the check above, the reply is already non-empty and does not start with "XXXX",
-    		// so this branch runs when the reply ends with "DEJAVALIDE" or when the e-mail box is
+    		// so this branch runs when the reply ends with "DEJAVALIDE" or when the card box is
     		// checked.
-    		if ((classGarvenex.memberForm.ResultCode.EndsWith( "DEJAVALIDE" )) || ((classGarvenex.memberForm.ResultCode != "") && (classGarvenex.memberForm.ResultCode.StartsWith( "XXXX" ) == false) && (this.chkSendmailToCustomer.Checked == true)))
+    		if ((classGarvenex.memberForm.ResultCode.EndsWith( "DEJAVALIDE" )) || ((classGarvenex.memberForm.ResultCode != "") && (classGarvenex.memberForm.ResultCode.StartsWith( "XXXX" ) == false) && (this.chkAskCard.Checked == true)))
     		{
     			classGarvenex.memberForm.ResultCode = "";
     
-    			string _codeEmployeGarvenex = LanguageSelector.SelectLanguage( MercatorUi.Globals.Langue, this.classGarvenex );
+    			string cardNumber = LanguageSelector.SelectCard( MercatorUi.Globals.Langue, this.classGarvenex );
     
-    			// An empty code aborts without closing the form, leaving ResultCode empty from the
+    			// An empty card aborts without closing the form, leaving ResultCode empty from the
     			// reset above.
-    			if (_codeEmployeGarvenex == "")
+    			if (cardNumber == "")
     			    return;
     				
-    			// Sends the same four fields, with the date again as yyyyMMdd text, plus the code
+    			// Sends the same four fields, with the date again as yyyyMMdd text, plus the card
     			// just obtained.
-    			classGarvenex.memberForm.ResultCode = classGarvenex.FindMemberByIdentityAndCard( this.FirstTextBox.Text, this.SecondTextBox.Text, this.DateInput.Value.ToString( "yyyyMMdd" ), this.ThirdTextBox.Text, _codeEmployeGarvenex );
+    			classGarvenex.memberForm.ResultCode = classGarvenex.FindMemberByIdentityAndCard( this.LastNameTextBox.Text, this.FirstNameTextBox.Text, this.BirthDateInput.Value.ToString( "yyyyMMdd" ), this.PostalCodeTextBox.Text, cardNumber );
     		}
     
     		// Reached on every successful path, including a reply that needed no second call.
@@ -164,143 +164,143 @@ namespace App.CardInput
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblFirst = new MercatorUi._BaseClasses.MercatorLabelX();
-			this.lblSecond = new MercatorUi._BaseClasses.MercatorLabelX();
-			this.lblDate = new MercatorUi._BaseClasses.MercatorLabelX();
-			this.lblThird = new MercatorUi._BaseClasses.MercatorLabelX();
-			this.FirstTextBox = new TextBox();
-			this.SecondTextBox = new TextBox();
-			this.DateInput = new MercatorUi._BaseClasses.MercatorDateTimeInput();
-			this.ThirdTextBox = new TextBox();
-			this.chkSendmailToCustomer = new DevComponents.DotNetBar.Controls.CheckBoxX();
+			this.lblLastName = new MercatorUi._BaseClasses.MercatorLabelX();
+			this.lblFirstName = new MercatorUi._BaseClasses.MercatorLabelX();
+			this.lblBirthDate = new MercatorUi._BaseClasses.MercatorLabelX();
+			this.lblPostalCode = new MercatorUi._BaseClasses.MercatorLabelX();
+			this.LastNameTextBox = new TextBox();
+			this.FirstNameTextBox = new TextBox();
+			this.BirthDateInput = new MercatorUi._BaseClasses.MercatorDateTimeInput();
+			this.PostalCodeTextBox = new TextBox();
+			this.chkAskCard = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.buttonPanel = new MercatorUi.BoutonsPro.BleuPro();
-			this.btnAppuisRecharger = new MercatorUi.BoutonsPro.ButtonXPro();
+			this.btnSearch = new MercatorUi.BoutonsPro.ButtonXPro();
 			this.btnAnnuler = new MercatorUi.BoutonsPro.ButtonXPro();
 			this.highlighter1 = new DevComponents.DotNetBar.Validator.Highlighter();
-			((ISupportInitialize)this.DateInput).BeginInit();
+			((ISupportInitialize)this.BirthDateInput).BeginInit();
 			this.buttonPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// lblFirst
+			// lblLastName
 			// 
-			this.lblFirst.BackgroundStyle.Class = "";
-			this.lblFirst.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.lblFirst.Location = new Point(-3, 49);
-			this.lblFirst.Name = ResourceStringTable.ReadPackedString(1);
-			this.lblFirst.Size = new Size(93, 15);
-			this.lblFirst.TabIndex = 0;
-			this.lblFirst.Text = ResourceStringTable.ReadPackedString(18);
-			this.lblFirst.Text0 = "";
-			this.lblFirst.TextAlignment = StringAlignment.Far;
-			this.lblFirst.TextE = ResourceStringTable.ReadPackedString(29);
-			this.lblFirst.TextN = ResourceStringTable.ReadPackedString(42);
+			this.lblLastName.BackgroundStyle.Class = "";
+			this.lblLastName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.lblLastName.Location = new Point(-3, 49);
+			this.lblLastName.Name = ResourceStringTable.ReadPackedString(1);
+			this.lblLastName.Size = new Size(93, 15);
+			this.lblLastName.TabIndex = 0;
+			this.lblLastName.Text = ResourceStringTable.ReadPackedString(18);
+			this.lblLastName.Text0 = "";
+			this.lblLastName.TextAlignment = StringAlignment.Far;
+			this.lblLastName.TextE = ResourceStringTable.ReadPackedString(29);
+			this.lblLastName.TextN = ResourceStringTable.ReadPackedString(42);
 			// 
-			// lblSecond
+			// lblFirstName
 			// 
-			this.lblSecond.BackgroundStyle.Class = "";
-			this.lblSecond.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.lblSecond.Location = new Point(-3, 83);
-			this.lblSecond.Name = ResourceStringTable.ReadPackedString(55);
-			this.lblSecond.Size = new Size(93, 15);
-			this.lblSecond.TabIndex = 2;
-			this.lblSecond.Text = ResourceStringTable.ReadPackedString(78);
-			this.lblSecond.Text0 = "";
-			this.lblSecond.TextAlignment = StringAlignment.Far;
-			this.lblSecond.TextE = ResourceStringTable.ReadPackedString(95);
-			this.lblSecond.TextN = ResourceStringTable.ReadPackedString(114);
+			this.lblFirstName.BackgroundStyle.Class = "";
+			this.lblFirstName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.lblFirstName.Location = new Point(-3, 83);
+			this.lblFirstName.Name = ResourceStringTable.ReadPackedString(55);
+			this.lblFirstName.Size = new Size(93, 15);
+			this.lblFirstName.TabIndex = 2;
+			this.lblFirstName.Text = ResourceStringTable.ReadPackedString(78);
+			this.lblFirstName.Text0 = "";
+			this.lblFirstName.TextAlignment = StringAlignment.Far;
+			this.lblFirstName.TextE = ResourceStringTable.ReadPackedString(95);
+			this.lblFirstName.TextN = ResourceStringTable.ReadPackedString(114);
 			// 
-			// lblDate
+			// lblBirthDate
 			// 
-			this.lblDate.BackgroundStyle.Class = "";
-			this.lblDate.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.lblDate.Location = new Point(-3, 116);
-			this.lblDate.Name = ResourceStringTable.ReadPackedString(135);
-			this.lblDate.Size = new Size(93, 15);
-			this.lblDate.TabIndex = 4;
-			this.lblDate.Text = ResourceStringTable.ReadPackedString(164);
-			this.lblDate.Text0 = "";
-			this.lblDate.TextAlignment = StringAlignment.Far;
-			this.lblDate.TextE = ResourceStringTable.ReadPackedString(197);
-			this.lblDate.TextN = ResourceStringTable.ReadPackedString(228);
+			this.lblBirthDate.BackgroundStyle.Class = "";
+			this.lblBirthDate.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.lblBirthDate.Location = new Point(-3, 116);
+			this.lblBirthDate.Name = ResourceStringTable.ReadPackedString(135);
+			this.lblBirthDate.Size = new Size(93, 15);
+			this.lblBirthDate.TabIndex = 4;
+			this.lblBirthDate.Text = ResourceStringTable.ReadPackedString(164);
+			this.lblBirthDate.Text0 = "";
+			this.lblBirthDate.TextAlignment = StringAlignment.Far;
+			this.lblBirthDate.TextE = ResourceStringTable.ReadPackedString(197);
+			this.lblBirthDate.TextN = ResourceStringTable.ReadPackedString(228);
 			// 
-			// lblThird
+			// lblPostalCode
 			// 
-			this.lblThird.BackgroundStyle.Class = "";
-			this.lblThird.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.lblThird.Location = new Point(-3, 151);
-			this.lblThird.Name = ResourceStringTable.ReadPackedString(11024);
-			this.lblThird.Size = new Size(93, 15);
-			this.lblThird.TabIndex = 6;
-			this.lblThird.Text = ResourceStringTable.ReadPackedString(11055);
-			this.lblThird.Text0 = "";
-			this.lblThird.TextAlignment = StringAlignment.Far;
-			this.lblThird.TextE = ResourceStringTable.ReadPackedString(11082);
-			this.lblThird.TextN = ResourceStringTable.ReadPackedString(11109);
+			this.lblPostalCode.BackgroundStyle.Class = "";
+			this.lblPostalCode.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.lblPostalCode.Location = new Point(-3, 151);
+			this.lblPostalCode.Name = ResourceStringTable.ReadPackedString(11024);
+			this.lblPostalCode.Size = new Size(93, 15);
+			this.lblPostalCode.TabIndex = 6;
+			this.lblPostalCode.Text = ResourceStringTable.ReadPackedString(11055);
+			this.lblPostalCode.Text0 = "";
+			this.lblPostalCode.TextAlignment = StringAlignment.Far;
+			this.lblPostalCode.TextE = ResourceStringTable.ReadPackedString(11082);
+			this.lblPostalCode.TextN = ResourceStringTable.ReadPackedString(11109);
 			// 
-			// FirstTextBox
+			// LastNameTextBox
 			// 
-			this.FirstTextBox.Location = new Point(117, 47);
-			this.FirstTextBox.Name = ResourceStringTable.ReadPackedString(411);
-			this.FirstTextBox.Size = new Size(280, 20);
-			this.FirstTextBox.TabIndex = 1;
-			this.FirstTextBox.Leave += new EventHandler(this.txtChampVide_Leave);
+			this.LastNameTextBox.Location = new Point(117, 47);
+			this.LastNameTextBox.Name = ResourceStringTable.ReadPackedString(411);
+			this.LastNameTextBox.Size = new Size(280, 20);
+			this.LastNameTextBox.TabIndex = 1;
+			this.LastNameTextBox.Leave += new EventHandler(this.txtChampVide_Leave);
 			// 
-			// SecondTextBox
+			// FirstNameTextBox
 			// 
-			this.SecondTextBox.Location = new Point(117, 81);
-			this.SecondTextBox.Name = ResourceStringTable.ReadPackedString(434);
-			this.SecondTextBox.Size = new Size(280, 20);
-			this.SecondTextBox.TabIndex = 3;
-			this.SecondTextBox.Leave += new EventHandler(this.txtChampVide_Leave);
+			this.FirstNameTextBox.Location = new Point(117, 81);
+			this.FirstNameTextBox.Name = ResourceStringTable.ReadPackedString(434);
+			this.FirstNameTextBox.Size = new Size(280, 20);
+			this.FirstNameTextBox.TabIndex = 3;
+			this.FirstNameTextBox.Leave += new EventHandler(this.txtChampVide_Leave);
 			// 
-			// DateInput
+			// BirthDateInput
 			// 
-			this.DateInput.BackgroundStyle.Class = ResourceStringTable.ReadPackedString(463);
-			this.DateInput.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.DateInput.ButtonDropDown.Visible = true;
-			this.DateInput.CustomFormat = ResourceStringTable.ReadPackedString(510);
-			this.DateInput.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
-			this.DateInput.Location = new Point(117, 116);
-			this.DateInput.MonthCalendar.AnnuallyMarkedDates = new DateTime[0];
-			this.DateInput.MonthCalendar.BackgroundStyle.BackColor = SystemColors.Window;
-			this.DateInput.MonthCalendar.BackgroundStyle.Class = "";
-			this.DateInput.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.DateInput.MonthCalendar.CommandsBackgroundStyle.Class = "";
-			this.DateInput.MonthCalendar.CommandsBackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.DateInput.MonthCalendar.DisplayMonth = new DateTime(2010, 10, 1, 0, 0, 0, 0);
-			this.DateInput.MonthCalendar.FirstDayOfWeek = DayOfWeek.Monday;
-			this.DateInput.MonthCalendar.MarkedDates = new DateTime[0];
-			this.DateInput.MonthCalendar.MonthlyMarkedDates = new DateTime[0];
-			this.DateInput.MonthCalendar.NavigationBackgroundStyle.Class = "";
-			this.DateInput.MonthCalendar.NavigationBackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.DateInput.MonthCalendar.WeeklyMarkedDays = new DayOfWeek[0];
-			this.DateInput.Name = ResourceStringTable.ReadPackedString(531);
-			this.DateInput.Size = new Size(101, 20);
-			this.DateInput.TabIndex = 5;
-			this.DateInput.Leave += new EventHandler(this.txtChampVide_Leave);
+			this.BirthDateInput.BackgroundStyle.Class = ResourceStringTable.ReadPackedString(463);
+			this.BirthDateInput.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.BirthDateInput.ButtonDropDown.Visible = true;
+			this.BirthDateInput.CustomFormat = ResourceStringTable.ReadPackedString(510);
+			this.BirthDateInput.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
+			this.BirthDateInput.Location = new Point(117, 116);
+			this.BirthDateInput.MonthCalendar.AnnuallyMarkedDates = new DateTime[0];
+			this.BirthDateInput.MonthCalendar.BackgroundStyle.BackColor = SystemColors.Window;
+			this.BirthDateInput.MonthCalendar.BackgroundStyle.Class = "";
+			this.BirthDateInput.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.BirthDateInput.MonthCalendar.CommandsBackgroundStyle.Class = "";
+			this.BirthDateInput.MonthCalendar.CommandsBackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.BirthDateInput.MonthCalendar.DisplayMonth = new DateTime(2010, 10, 1, 0, 0, 0, 0);
+			this.BirthDateInput.MonthCalendar.FirstDayOfWeek = DayOfWeek.Monday;
+			this.BirthDateInput.MonthCalendar.MarkedDates = new DateTime[0];
+			this.BirthDateInput.MonthCalendar.MonthlyMarkedDates = new DateTime[0];
+			this.BirthDateInput.MonthCalendar.NavigationBackgroundStyle.Class = "";
+			this.BirthDateInput.MonthCalendar.NavigationBackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.BirthDateInput.MonthCalendar.WeeklyMarkedDays = new DayOfWeek[0];
+			this.BirthDateInput.Name = ResourceStringTable.ReadPackedString(531);
+			this.BirthDateInput.Size = new Size(101, 20);
+			this.BirthDateInput.TabIndex = 5;
+			this.BirthDateInput.Leave += new EventHandler(this.txtChampVide_Leave);
 			// 
-			// ThirdTextBox
+			// PostalCodeTextBox
 			// 
-			this.ThirdTextBox.Location = new Point(117, 151);
-			this.ThirdTextBox.Name = ResourceStringTable.ReadPackedString(562);
-			this.ThirdTextBox.Size = new Size(101, 20);
-			this.ThirdTextBox.TabIndex = 7;
-			this.ThirdTextBox.Leave += new EventHandler(this.txtChampVide_Leave);
+			this.PostalCodeTextBox.Location = new Point(117, 151);
+			this.PostalCodeTextBox.Name = ResourceStringTable.ReadPackedString(562);
+			this.PostalCodeTextBox.Size = new Size(101, 20);
+			this.PostalCodeTextBox.TabIndex = 7;
+			this.PostalCodeTextBox.Leave += new EventHandler(this.txtChampVide_Leave);
 			// 
-			// chkSendmailToCustomer
+			// chkAskCard
 			// 
-			this.chkSendmailToCustomer.BackgroundStyle.Class = "";
-			this.chkSendmailToCustomer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.chkSendmailToCustomer.Location = new Point(121, 237);
-			this.chkSendmailToCustomer.Name = ResourceStringTable.ReadPackedString(11132);
-			this.chkSendmailToCustomer.Size = new Size(181, 23);
-			this.chkSendmailToCustomer.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-			this.chkSendmailToCustomer.TabIndex = 8;
-			this.chkSendmailToCustomer.Text = ResourceStringTable.ReadPackedString(11167);
+			this.chkAskCard.BackgroundStyle.Class = "";
+			this.chkAskCard.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			this.chkAskCard.Location = new Point(121, 237);
+			this.chkAskCard.Name = ResourceStringTable.ReadPackedString(11132);
+			this.chkAskCard.Size = new Size(181, 23);
+			this.chkAskCard.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+			this.chkAskCard.TabIndex = 8;
+			this.chkAskCard.Text = ResourceStringTable.ReadPackedString(11167);
 			// 
 			// buttonPanel
 			// 
-			this.buttonPanel.Controls.Add(this.btnAppuisRecharger);
+			this.buttonPanel.Controls.Add(this.btnSearch);
 			this.buttonPanel.Controls.Add(this.btnAnnuler);
 			this.buttonPanel.Dock = DockStyle.Bottom;
 			this.buttonPanel.Location = new Point(0, 357);
@@ -309,20 +309,20 @@ namespace App.CardInput
 			this.buttonPanel.Size = new Size(472, 58);
 			this.buttonPanel.TabIndex = 9;
 			// 
-			// btnAppuisRecharger
+			// btnSearch
 			// 
-			this.btnAppuisRecharger.AccessibleRole = AccessibleRole.PushButton;
-			this.btnAppuisRecharger.Font = new Font(ResourceStringTable.ReadPackedString(1436), 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.btnAppuisRecharger.Image = ImageResources.user_search;
-			this.btnAppuisRecharger.Location = new Point(258, 5);
-			this.btnAppuisRecharger.Name = ResourceStringTable.ReadPackedString(11188);
-			this.btnAppuisRecharger.Size = new Size(120, 48);
-			this.btnAppuisRecharger.SubItemsExpandWidth = 16;
-			this.btnAppuisRecharger.TabIndex = 1;
-			this.btnAppuisRecharger.Text = ResourceStringTable.ReadPackedString(11217);
-			this.btnAppuisRecharger.TextE = ResourceStringTable.ReadPackedString(11234);
-			this.btnAppuisRecharger.TextN = ResourceStringTable.ReadPackedString(11247);
-			this.btnAppuisRecharger.ClickInButton += new MercatorUi.BoutonsPro.ButtonXPro.ClickInButtonHandler(this.btnAppuisRechargerClick);
+			this.btnSearch.AccessibleRole = AccessibleRole.PushButton;
+			this.btnSearch.Font = new Font(ResourceStringTable.ReadPackedString(1436), 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.btnSearch.Image = ImageResources.user_search;
+			this.btnSearch.Location = new Point(258, 5);
+			this.btnSearch.Name = ResourceStringTable.ReadPackedString(11188);
+			this.btnSearch.Size = new Size(120, 48);
+			this.btnSearch.SubItemsExpandWidth = 16;
+			this.btnSearch.TabIndex = 1;
+			this.btnSearch.Text = ResourceStringTable.ReadPackedString(11217);
+			this.btnSearch.TextE = ResourceStringTable.ReadPackedString(11234);
+			this.btnSearch.TextN = ResourceStringTable.ReadPackedString(11247);
+			this.btnSearch.ClickInButton += new MercatorUi.BoutonsPro.ButtonXPro.ClickInButtonHandler(this.btnSearchClick);
 			// 
 			// btnAnnuler
 			// 
@@ -350,19 +350,19 @@ namespace App.CardInput
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = Color.Transparent;
 			this.Controls.Add(this.buttonPanel);
-			this.Controls.Add(this.chkSendmailToCustomer);
-			this.Controls.Add(this.ThirdTextBox);
-			this.Controls.Add(this.DateInput);
-			this.Controls.Add(this.SecondTextBox);
-			this.Controls.Add(this.FirstTextBox);
-			this.Controls.Add(this.lblThird);
-			this.Controls.Add(this.lblDate);
-			this.Controls.Add(this.lblSecond);
-			this.Controls.Add(this.lblFirst);
+			this.Controls.Add(this.chkAskCard);
+			this.Controls.Add(this.PostalCodeTextBox);
+			this.Controls.Add(this.BirthDateInput);
+			this.Controls.Add(this.FirstNameTextBox);
+			this.Controls.Add(this.LastNameTextBox);
+			this.Controls.Add(this.lblPostalCode);
+			this.Controls.Add(this.lblBirthDate);
+			this.Controls.Add(this.lblFirstName);
+			this.Controls.Add(this.lblLastName);
 			this.DoubleBuffered = true;
 			this.Name = ResourceStringTable.ReadPackedString(11264);
 			this.Size = new Size(472, 415);
-			((ISupportInitialize)this.DateInput).EndInit();
+			((ISupportInitialize)this.BirthDateInput).EndInit();
 			this.buttonPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();

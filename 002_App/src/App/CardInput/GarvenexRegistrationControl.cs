@@ -21,12 +21,12 @@ namespace App.CardInput
         private MercatorUi._BaseClasses.MercatorLabelX labelAddressNumber;
         internal System.Windows.Forms.TextBox textBoxAddress;
         private MercatorUi._BaseClasses.MercatorLabelX labelAddress;
-        private MercatorUi._BaseClasses.MercatorLabelX labelDocumentType;
+        private MercatorUi._BaseClasses.MercatorLabelX labelLanguage;
         internal System.Windows.Forms.TextBox textBoxEmail;
         private MercatorUi._BaseClasses.MercatorLabelX labelEmail;
         internal System.Windows.Forms.ComboBox comboBoxTitle;
         internal System.Windows.Forms.ComboBox comboBoxCountry;
-        internal System.Windows.Forms.ComboBox comboBoxDocumentType;
+        internal System.Windows.Forms.ComboBox comboBoxLanguage;
         private DevComponents.DotNetBar.ButtonX buttonTerminal;
         private MercatorUi.BoutonsPro.BleuPro panelButtons;
         private MercatorUi.BoutonsPro.ButtonXPro buttonCancel;
@@ -46,9 +46,9 @@ namespace App.CardInput
             {
                 this.dateTimeBirthDate.CustomFormat = ResourceStringTable.ReadPackedString( 2980);
             }
-            System.Collections.Generic.List<MercatorUi._BaseClasses.MercatorComboItem> documentTypeItems = 
+            System.Collections.Generic.List<MercatorUi._BaseClasses.MercatorComboItem> languageItems = 
                 new System.Collections.Generic.List<MercatorUi._BaseClasses.MercatorComboItem>();
-            documentTypeItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
+            languageItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
                 (
                     MercatorApi.Api.Iif_langue
                     (
@@ -66,7 +66,7 @@ namespace App.CardInput
                     ResourceStringTable.ReadPackedString( 3063)
                 )
             );
-            documentTypeItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
+            languageItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
                 (
                     MercatorApi.Api.Iif_langue
                     (
@@ -84,7 +84,7 @@ namespace App.CardInput
                     ResourceStringTable.ReadPackedString( 3150)
                 )
             );
-            documentTypeItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
+            languageItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
                 (
                     MercatorApi.Api.Iif_langue
                     (
@@ -102,9 +102,9 @@ namespace App.CardInput
                     ResourceStringTable.ReadPackedString( 3215)
                 )
             );
-            this.comboBoxDocumentType.DataSource = documentTypeItems;
-            this.comboBoxDocumentType.DisplayMember = ResourceStringTable.ReadPackedString( 3218);
-            this.comboBoxDocumentType.ValueMember = ResourceStringTable.ReadPackedString( 3241);
+            this.comboBoxLanguage.DataSource = languageItems;
+            this.comboBoxLanguage.DisplayMember = ResourceStringTable.ReadPackedString( 3218);
+            this.comboBoxLanguage.ValueMember = ResourceStringTable.ReadPackedString( 3241);
             System.Collections.Generic.List<MercatorUi._BaseClasses.MercatorComboItem> titleItems = 
                 new System.Collections.Generic.List<MercatorUi._BaseClasses.MercatorComboItem>();
             titleItems.Add(new MercatorUi._BaseClasses.MercatorComboItem
@@ -249,7 +249,7 @@ namespace App.CardInput
                 this.labelCardNumber.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelCardNumber.Text);
                 this.labelTitle.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelTitle.Text);
                 this.labelPostalCode.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelPostalCode.Text);
-                this.labelDocumentType.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelDocumentType.Text);
+                this.labelLanguage.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelLanguage.Text);
                 this.labelAddressNumber.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelAddressNumber.Text);
                 this.labelCountry.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelCountry.Text);
                 this.labelAddress.Text = LanguageLabels.Translate( MercatorUi.Globals.Langue, this.labelAddress.Text);
@@ -314,8 +314,8 @@ namespace App.CardInput
             this.textBoxAddress = new System.Windows.Forms.TextBox();
             this.labelAddress = new MercatorUi._BaseClasses.MercatorLabelX();
             this.comboBoxCountry = new System.Windows.Forms.ComboBox();
-            this.comboBoxDocumentType = new System.Windows.Forms.ComboBox();
-            this.labelDocumentType = new MercatorUi._BaseClasses.MercatorLabelX();
+            this.comboBoxLanguage = new System.Windows.Forms.ComboBox();
+            this.labelLanguage = new MercatorUi._BaseClasses.MercatorLabelX();
             this.textBoxEmail = new System.Windows.Forms.TextBox();
             this.labelEmail = new MercatorUi._BaseClasses.MercatorLabelX();
             this.buttonTerminal = new DevComponents.DotNetBar.ButtonX();
@@ -524,26 +524,26 @@ namespace App.CardInput
             this.comboBoxCountry.Size = new System.Drawing.Size(280, 21);
             this.comboBoxCountry.TabIndex = 21;
             this.comboBoxCountry.Leave += new System.EventHandler(this.control_Leave);
-            // comboBoxDocumentType
-            this.comboBoxDocumentType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxDocumentType.FormattingEnabled = true;
-            this.comboBoxDocumentType.Location = new System.Drawing.Point(117, 284);
-            this.comboBoxDocumentType.Name = ResourceStringTable.ReadPackedString( 1236);
-            this.comboBoxDocumentType.Size = new System.Drawing.Size(121, 21);
-            this.comboBoxDocumentType.TabIndex = 23;
-            this.comboBoxDocumentType.Leave += new System.EventHandler(this.control_Leave);
-            // labelDocumentType
-            this.labelDocumentType.BackgroundStyle.Class = "";
-            this.labelDocumentType.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelDocumentType.Location = new System.Drawing.Point(-4, 286);
-            this.labelDocumentType.Name = ResourceStringTable.ReadPackedString( 1265);
-            this.labelDocumentType.Size = new System.Drawing.Size(93, 15);
-            this.labelDocumentType.TabIndex = 22;
-            this.labelDocumentType.Text = ResourceStringTable.ReadPackedString( 1288);
-            this.labelDocumentType.Text0 = "";
-            this.labelDocumentType.TextAlignment = System.Drawing.StringAlignment.Far;
-            this.labelDocumentType.TextE = ResourceStringTable.ReadPackedString( 1305);
-            this.labelDocumentType.TextN = ResourceStringTable.ReadPackedString( 1326);
+            // comboBoxLanguage
+            this.comboBoxLanguage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxLanguage.FormattingEnabled = true;
+            this.comboBoxLanguage.Location = new System.Drawing.Point(117, 284);
+            this.comboBoxLanguage.Name = ResourceStringTable.ReadPackedString( 1236);
+            this.comboBoxLanguage.Size = new System.Drawing.Size(121, 21);
+            this.comboBoxLanguage.TabIndex = 23;
+            this.comboBoxLanguage.Leave += new System.EventHandler(this.control_Leave);
+            // labelLanguage
+            this.labelLanguage.BackgroundStyle.Class = "";
+            this.labelLanguage.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelLanguage.Location = new System.Drawing.Point(-4, 286);
+            this.labelLanguage.Name = ResourceStringTable.ReadPackedString( 1265);
+            this.labelLanguage.Size = new System.Drawing.Size(93, 15);
+            this.labelLanguage.TabIndex = 22;
+            this.labelLanguage.Text = ResourceStringTable.ReadPackedString( 1288);
+            this.labelLanguage.Text0 = "";
+            this.labelLanguage.TextAlignment = System.Drawing.StringAlignment.Far;
+            this.labelLanguage.TextE = ResourceStringTable.ReadPackedString( 1305);
+            this.labelLanguage.TextN = ResourceStringTable.ReadPackedString( 1326);
             // textBoxEmail
             this.textBoxEmail.Location = new System.Drawing.Point(119, 38);
             this.textBoxEmail.Name = ResourceStringTable.ReadPackedString( 1339);
@@ -606,7 +606,7 @@ namespace App.CardInput
             this.buttonCancel.Text = ResourceStringTable.ReadPackedString( 1586);
             this.buttonCancel.TextE = ResourceStringTable.ReadPackedString( 1601);
             this.buttonCancel.TextN = ResourceStringTable.ReadPackedString( 1614);
-            this.buttonCancel.ClickInButton += new MercatorUi.BoutonsPro.ButtonXPro.ClickInButtonHandler(this.CopyActiveUserControl);
+            this.buttonCancel.ClickInButton += new MercatorUi.BoutonsPro.ButtonXPro.ClickInButtonHandler(this.buttonCancel_ClickInButton);
             // buttonCardReader
             this.buttonCardReader.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonCardReader.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
@@ -629,8 +629,8 @@ namespace App.CardInput
             this.Controls.Add(this.buttonTerminal);
             this.Controls.Add(this.textBoxEmail);
             this.Controls.Add(this.labelEmail);
-            this.Controls.Add(this.comboBoxDocumentType);
-            this.Controls.Add(this.labelDocumentType);
+            this.Controls.Add(this.comboBoxLanguage);
+            this.Controls.Add(this.labelLanguage);
             this.Controls.Add(this.comboBoxCountry);
             this.Controls.Add(this.textBoxAddress);
             this.Controls.Add(this.labelAddress);
@@ -661,7 +661,7 @@ namespace App.CardInput
         }
 
         internal void 
-        CopyActiveUserControl
+        buttonCancel_ClickInButton
         (
             object 
             sender
@@ -856,16 +856,16 @@ namespace App.CardInput
                                                 { 
                                                     if
                                                     (
-                                                        this.comboBoxDocumentType.SelectedValue == null
+                                                        this.comboBoxLanguage.SelectedValue == null
                                                     )
                                                     {
                                                         this.highlighter.SetHighlightColor
                                                         (
-                                                            this.comboBoxDocumentType, 
+                                                            this.comboBoxLanguage, 
                                                             DevComponents.DotNetBar.Validator.eHighlightColor.Red
                                                         );
-                                                        this.comboBoxDocumentType.Focus();
-                                                        this.comboBoxDocumentType.DroppedDown = true;
+                                                        this.comboBoxLanguage.Focus();
+                                                        this.comboBoxLanguage.DroppedDown = true;
                                                     }
                                                     else 
                                                     {
@@ -944,7 +944,7 @@ namespace App.CardInput
                                                                     this.textBoxPostalCode.Text, 
                                                                     this.textBoxCity.Text, 
                                                                     this.comboBoxCountry.SelectedValue.ToString(), 
-                                                                    this.comboBoxDocumentType.SelectedValue.ToString()
+                                                                    this.comboBoxLanguage.SelectedValue.ToString()
                                                                 );
                                                             if
                                                             (
@@ -990,7 +990,7 @@ namespace App.CardInput
                                                             { 
                                                                 this.classGarvenex.memberForm.FirstStep.cardTextBox.Text = 
                                                                 this.textBoxCardNumber.Text;
-                                                                this.classGarvenex.memberForm.FirstStep.nameTextBox.Text = 
+                                                                this.classGarvenex.memberForm.FirstStep.emailTextBox.Text = 
                                                                 this.textBoxEmail.Text;
                                                                 this.classGarvenex.memberForm.Close();
                                                             }

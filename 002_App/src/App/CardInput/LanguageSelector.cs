@@ -4,12 +4,12 @@ namespace App.CardInput
 {
 	internal static class LanguageSelector
 	{
-		internal static string SelectLanguage(ApiLangues langues, MercatorGarvenex.ClassGarvenex garvenex)
+		internal static string SelectCard(ApiLangues langue, MercatorGarvenex.ClassGarvenex garvenex)
 		{
-			CardReaderForm frmGarvenexAdapter = new CardReaderForm(langues, garvenex);
-			DialogResult dialogResult = frmGarvenexAdapter.ShowDialog();
-			string selectedCard = frmGarvenexAdapter.SelectedCard;
-			frmGarvenexAdapter.Dispose();
+			CardReaderForm frmCardReader = new CardReaderForm(langue, garvenex);
+			frmCardReader.ShowDialog();
+			string selectedCard = frmCardReader.SelectedCard;
+			frmCardReader.Dispose();
 			return selectedCard;
 		}
 	}

@@ -47,7 +47,7 @@ namespace App.CardInput
 
 		internal string Barcode;
 
-		internal string SearchQuery;
+		internal string Script;
 
 		internal CardEntryPanel FirstStep;
 
@@ -118,7 +118,7 @@ namespace App.CardInput
 			this.Title = "";
 			this.Description = "";
 			this.Barcode = "";
-			this.SearchQuery = "";
+			this.Script = "";
 			this.classGarvenex = _classGarvenex;
 			this.InitializeComponent();
 			this.FirstStep = new CardEntryPanel(_classGarvenex);
@@ -144,9 +144,9 @@ namespace App.CardInput
 
 		private void WizardForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			if (this.ResultCode != "" && Globals.TunnelObject != null && this.SearchQuery.Trim() != "")
+			if (this.ResultCode != "" && Globals.TunnelObject != null && this.Script.Trim() != "")
 			{
-				string cmd = this.SearchQuery.Replace(ResourceStringTable.ReadPackedString(6821), this.FirstStep.nameTextBox.Text.Trim()).Replace(ResourceStringTable.ReadPackedString(6836), MercatorApi.Api.Iif(this.classGarvenex.IsGarvenexEan(this.FirstStep.cardTextBox.Text.Trim(), false), this.FirstStep.cardTextBox.Text.Trim(), "").ToString());
+				string cmd = this.Script.Replace(ResourceStringTable.ReadPackedString(6821), this.FirstStep.emailTextBox.Text.Trim()).Replace(ResourceStringTable.ReadPackedString(6836), MercatorApi.Api.Iif(this.classGarvenex.IsGarvenexEan(this.FirstStep.cardTextBox.Text.Trim(), false), this.FirstStep.cardTextBox.Text.Trim(), "").ToString());
 				Globals.TunnelObject.DoCmd(cmd);
 			}
 		}
@@ -163,7 +163,7 @@ namespace App.CardInput
 				}
 				if (this.ActiveStep == ActiveUserControl.GetMember3)
 				{
-					this.ThirdStep.CopyActiveUserControl(null, null);
+					this.ThirdStep.buttonCancel_ClickInButton(null, null);
 					e.Handled = true;
 				}
 			}
