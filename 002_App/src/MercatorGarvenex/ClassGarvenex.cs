@@ -580,8 +580,8 @@ namespace MercatorGarvenex
 
             FormVente frm = new FormVente();
             frm.Text = caption;
-            frm.RollbackToken = memberId;
-            frm.RollbackReference = groupId;
+            frm.MemberId = memberId;
+            frm.GroupId = groupId;
             frm.SetData(this, dt, n_dec_pu);
 
             bool show = true;

@@ -20,8 +20,8 @@ namespace MercatorGarvenex {
         private ButtonXPro buttonValider;
 
         ClassGarvenex classGarvenex = null;
-        internal string RollbackToken = "";
-        internal string RollbackReference = "";
+        internal string MemberId = "";
+        internal string GroupId = "";
         bool rollbackOnClose = true;
 
         public FormVente() {
@@ -172,14 +172,13 @@ namespace MercatorGarvenex {
             RollbackAndActivateMain();
         }
 
-        void FormVente_KeyUp(object sender, KeyEventArgs co) {
-            if (co.KeyCode == Keys.End) {
+        void FormVente_KeyUp(object sender, KeyEventArgs e) {
+            if (e.KeyCode == Keys.End) {
                 if (gridLignes.SelectedCells != null && gridLignes.SelectedCells.Count == 1) {
                     // En cours d'édition : validation libre d'une ligne
-                    DataTable dtResultat = (DataTable)gridLignes.DataSource;
-                    DataGridViewCell dr = gridLignes.SelectedCells[0];
+                    DataGridViewCell cell = gridLignes.SelectedCells[0];
                     // On met à jour de la source 
-                    ((DataRowView)dr.OwningRow.DataBoundItem).Row[dr.ColumnIndex] = dr.EditedFormattedValue;
+                    ((DataRowView)cell.OwningRow.DataBoundItem).Row[cell.ColumnIndex] = cell.EditedFormattedValue;
                 }
                 buttonValider_ClickInButton(null, null);
             }
@@ -192,14 +191,13 @@ namespace MercatorGarvenex {
         }
 
         void RollbackAndActivateMain() {
-            bool bRes1 = classGarvenex.Rollback(RollbackToken, RollbackReference);
+            classGarvenex.Rollback(MemberId, GroupId);
             if (Globals.TunnelObject != null) Globals.TunnelObject.DoCmd("activate main");
         }
 
         void lignesremove_Execute(object sender, EventArgs e) {
-            DataGridViewSelectedRowCollection ccol = gridLignes.SelectedRows;
             DataTable dtResultat = (DataTable)gridLignes.DataSource;
-            if (ccol != null && gridLignes.SelectedRows.Count == 1) {
+            if (gridLignes.SelectedRows != null && gridLignes.SelectedRows.Count == 1) {
                 // Sélection d'une ligne
                 dtResultat.Rows.Remove(((DataRowView)gridLignes.SelectedRows[0].DataBoundItem).Row);
             }
