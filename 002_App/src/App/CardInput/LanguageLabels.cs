@@ -12,7 +12,7 @@ namespace App.CardInput
             }
             return Translate(language, frenchText, frenchText, frenchText);
         }
-        internal static string Translate(ApiLangues language, string dutchText, string englishText, string frenchText)
+        internal static string Translate(ApiLangues language, string englishText, string dutchText, string frenchText)
         {
         	switch (language)
         	{
@@ -98,7 +98,7 @@ namespace App.CardInput
                     }
                     break;
         	}
-            return Api.Iif_langue(language, frenchText, dutchText, englishText, frenchText);
+            return Api.Iif_langue(language, frenchText, englishText, dutchText, frenchText);
         }
     }
 }
