@@ -11,22 +11,22 @@ namespace App.CardInput
 		private static readonly Hashtable resourceNames = new Hashtable();
 		internal static void Initialize()
 		{
-			string text = "ﾹﾖﾛﾚﾓﾌﾆﾌﾼﾞﾍﾛﾭﾚﾞﾛﾚﾍￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎ\uFFD1ￏ\uFFD1ￏ\uFFD1ￏￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂ\uFFC8ￊ\uFFC9ﾚￌﾚﾛￇￇￍￌﾚￍￌﾞￍￜￜﾲￌￌﾕﾾﾊﾷﾪﾱﾐﾐￏￌﾅￍﾬﾗﾹﾩﾾﾕﾈￂￂￜￜ";
-			char[] array = text.ToCharArray();
-			for (int i = 0; i < array.Length; i++)
+			string packed = "ﾹﾖﾛﾚﾓﾌﾆﾌﾼﾞﾍﾛﾭﾚﾞﾛﾚﾍￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎ\uFFD1ￏ\uFFD1ￏ\uFFD1ￏￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂ\uFFC8ￊ\uFFC9ﾚￌﾚﾛￇￇￍￌﾚￍￌﾞￍￜￜﾲￌￌﾕﾾﾊﾷﾪﾱﾐﾐￏￌﾅￍﾬﾗﾹﾩﾾﾕﾈￂￂￜￜ";
+			char[] chars = packed.ToCharArray();
+			for (int i = 0; i < chars.Length; i++)
 			{
-				array[i] = (char)~array[i];
+				chars[i] = (char)~chars[i];
 			}
-			text = new string(array);
-			string[] array2 = text.Split(new string[]
+			packed = new string(chars);
+			string[] names = packed.Split(new string[]
 			{
 				ResourceStringTable.ReadPackedString(16079)
 			}, StringSplitOptions.RemoveEmptyEntries);
-			if (array2 != null && array2.Length >= 0)
+			if (names != null && names.Length >= 0)
 			{
-				for (int j = 0; j < array2.Length; j += 2)
+				for (int j = 0; j < names.Length; j += 2)
 				{
-					AssemblyResolver.resourceNames[array2[j]] = array2[j + 1];
+					AssemblyResolver.resourceNames[names[j]] = names[j + 1];
 				}
 			}
 			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(AssemblyResolver.ResolveAssembly);
@@ -36,21 +36,21 @@ namespace App.CardInput
 		{
 			Assembly assembly = null;
 			string name = args.Name;
-			string text = string.Empty;
-			foreach (string text2 in AssemblyResolver.resourceNames.Keys)
+			string resourceName = string.Empty;
+			foreach (string key in AssemblyResolver.resourceNames.Keys)
 			{
-				if (text2.StartsWith(name))
+				if (key.StartsWith(name))
 				{
-					assembly = AssemblyResolver.loadedAssemblies[AssemblyResolver.resourceNames[text2]] as Assembly;
+					assembly = AssemblyResolver.loadedAssemblies[AssemblyResolver.resourceNames[key]] as Assembly;
 					if (assembly != null)
 					{
 						return assembly;
 					}
-					text = AssemblyResolver.resourceNames[text2] as string;
+					resourceName = AssemblyResolver.resourceNames[key] as string;
 					break;
 				}
 			}
-			if (text.Length == 0)
+			if (resourceName.Length == 0)
 			{
 				return null;
 			}
@@ -58,13 +58,13 @@ namespace App.CardInput
 			string[] manifestResourceNames = executingAssembly.GetManifestResourceNames();
 			for (int i = 0; i < manifestResourceNames.Length; i++)
 			{
-				string text3 = manifestResourceNames[i];
-				if (text3 == text)
+				string manifestResourceName = manifestResourceNames[i];
+				if (manifestResourceName == resourceName)
 				{
-					Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
-					byte[] array = PayloadReader.ReadPayload(manifestResourceStream);
-					assembly = Assembly.Load(array);
-					AssemblyResolver.loadedAssemblies[text] = assembly;
+					Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(manifestResourceName);
+					byte[] payload = PayloadReader.ReadPayload(manifestResourceStream);
+					assembly = Assembly.Load(payload);
+					AssemblyResolver.loadedAssemblies[resourceName] = assembly;
 					return assembly;
 				}
 			}

@@ -112,7 +112,7 @@ namespace App.CardInput
 			base.SuspendLayout();
 			this.xentaButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.xentaButton.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-			this.xentaButton.Image = (System.Drawing.Image)ImageResources.xenta32;
+			this.xentaButton.Image = ImageResources.xenta32;
 			this.xentaButton.Location = new System.Drawing.Point(367, 8);
 			this.xentaButton.Name = ResourceStringTable.ReadPackedString(1396);
 			this.xentaButton.Size = new System.Drawing.Size(48, 48);
@@ -150,7 +150,7 @@ namespace App.CardInput
 			this.okButton.Click += new System.EventHandler(this.OnOkClick);
 			this.cardReaderButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.cardReaderButton.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-			this.cardReaderButton.Image = (System.Drawing.Image)ImageResources.smartcard32;
+			this.cardReaderButton.Image = ImageResources.smartcard32;
 			this.cardReaderButton.Location = new System.Drawing.Point(421, 8);
 			this.cardReaderButton.Name = ResourceStringTable.ReadPackedString(1633);
 			this.cardReaderButton.Size = new System.Drawing.Size(48, 48);

@@ -13,7 +13,7 @@ namespace App.CardInput
         {
             byte flags = (byte)source.ReadByte();
             byte[] data = new byte[source.Length - 1];
-            int bytesRead = source.Read(data, 0, data.Length);
+            source.Read(data, 0, data.Length);
             if ((flags & 1) == 1)
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();

@@ -17,35 +17,35 @@ namespace App.CardInput
 		}
 		internal static string ReadPackedString(int offset)
 		{
-			int num = 0;
+			int length = 0;
 			if ((ResourceStringTable.encodedData[offset] & 128) == 0)
 			{
-				num = (int)ResourceStringTable.encodedData[offset];
+				length = ResourceStringTable.encodedData[offset];
 				offset++;
 			}
 			else
 			{
 				if ((ResourceStringTable.encodedData[offset] & 64) == 0)
 				{
-					num = ((int)(ResourceStringTable.encodedData[offset] & 127)) << 8;
-					num |= (int)ResourceStringTable.encodedData[offset + 1];
+					length = (ResourceStringTable.encodedData[offset] & 127) << 8;
+					length |= ResourceStringTable.encodedData[offset + 1];
 					offset += 2;
 				}
 				else
 				{
-					num = ((int)(ResourceStringTable.encodedData[offset] & 63)) << 24;
-					num |= (int)ResourceStringTable.encodedData[offset + 1] << 16;
-					num |= (int)ResourceStringTable.encodedData[offset + 2] << 8;
-					num |= (int)ResourceStringTable.encodedData[offset + 3];
+					length = (ResourceStringTable.encodedData[offset] & 63) << 24;
+					length |= ResourceStringTable.encodedData[offset + 1] << 16;
+					length |= ResourceStringTable.encodedData[offset + 2] << 8;
+					length |= ResourceStringTable.encodedData[offset + 3];
 					offset += 4;
 				}
 			}
-			if (num < 1)
+			if (length < 1)
 			{
 				return string.Empty;
 			}
-			string @string = Encoding.Unicode.GetString(ResourceStringTable.encodedData, offset, num);
-			return string.Intern(@string);
+			string text = Encoding.Unicode.GetString(ResourceStringTable.encodedData, offset, length);
+			return string.Intern(text);
 		}
 	}
 }
