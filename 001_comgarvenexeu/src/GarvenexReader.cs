@@ -182,10 +182,9 @@ namespace com.garvenex.eu {
         /// </summary>
         public string computeHash(string input)
         {
-            string source = input;
             HashAlgorithm sha = new SHA1Managed();
             ASCIIEncoding encoder = new ASCIIEncoding();
-            byte[] data = encoder.GetBytes(source);
+            byte[] data = encoder.GetBytes(input);
             byte[] result = sha.ComputeHash(data);
             return GetAsHexaDecimal(result);   
         }
@@ -313,7 +312,7 @@ namespace com.garvenex.eu {
                                     int providerId = -1;
                                     bCardInsered = true;
 
-                                    SCARD_IO_REQUEST pioSendPci = new SCARD_IO_REQUEST();
+                                    SCARD_IO_REQUEST pioRecvPci = new SCARD_IO_REQUEST();
                                     byte[] pbRecv0 = new byte[255];
                                     int recvLen = 255;
                                     byte[] pbRecv1 = new byte[255];
@@ -355,14 +354,14 @@ namespace com.garvenex.eu {
                                     byte[] pbCom9 = { 0x00, 0xB2, 0x01, 0x0C, 0x00 };
                                     int pbCom9Len = pbCom9.Length;
 
-                                    pioSendPci.cbPciLength = 255;
+                                    pioRecvPci.cbPciLength = 255;
                 
                                     IntPtr pciT0 = GetPciT0();
 
                                     int retCode = SCardTransmit(cardHandle, pciT0,
                                             pbCom0,
                                             pbCom0Len,
-                                            pioSendPci,
+                                            pioRecvPci,
                                             pbRecv0, ref recvLen);
                                     if (retCode != 0) return "Cannot read card";
 
@@ -371,7 +370,7 @@ namespace com.garvenex.eu {
                                         retCode = SCardTransmit(cardHandle, pciT0,
                                             pbCom2,
                                             pbCom2Len,
-                                            pioSendPci,
+                                            pioRecvPci,
                                             pbRecv2, ref recvLen2);
                                         if (retCode != 0) return "Cannot read card";
 
@@ -380,7 +379,7 @@ namespace com.garvenex.eu {
                                             retCode = SCardTransmit(cardHandle, pciT0,
                                                 pbCom4,
                                                 pbCom4Len,
-                                                pioSendPci,
+                                                pioRecvPci,
                                                 pbRecv4, ref recv4Len);
                                             if (retCode != 0) return "Cannot read card";
 
@@ -396,7 +395,7 @@ namespace com.garvenex.eu {
                                                 retCode = SCardTransmit(cardHandle, pciT0,
                                                     pbCom5,
                                                     pbCom5Len,
-                                                    pioSendPci,
+                                                    pioRecvPci,
                                                     pbRecv5, ref recv5Len);
                                                 if (retCode != 0) return "Cannot read card";
                                             }
@@ -409,7 +408,7 @@ namespace com.garvenex.eu {
                                             retCode = SCardTransmit(cardHandle, pciT0,
                                                 pbCom3,
                                                 pbCom3Len,
-                                                pioSendPci,
+                                                pioRecvPci,
                                                 pbRecv3, ref recvLen3);
                                             if (retCode != 0) return "Cannot read card";
                                         }
@@ -422,7 +421,7 @@ namespace com.garvenex.eu {
                                         retCode = SCardTransmit(cardHandle, pciT0,
                                             pbCom1,
                                             pbCom1Len,
-                                            pioSendPci,
+                                            pioRecvPci,
                                             pbRecv1, ref recvLen1);
                                         if (retCode != 0) return "Cannot read card";
                                     }
@@ -430,7 +429,7 @@ namespace com.garvenex.eu {
                                     retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom6,
                                         pbCom6Len,
-                                        pioSendPci,
+                                        pioRecvPci,
                                         pbRecv6, ref recv6Len);
                                     if (retCode != 0) return "Cannot read card";
 
@@ -439,14 +438,14 @@ namespace com.garvenex.eu {
                                     retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom7,
                                         pbCom7Len,
-                                        pioSendPci,
+                                        pioRecvPci,
                                         pbRecv7, ref recv7Len);
                                     if (retCode != 0) return "Cannot read card";
 
                                     retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom8,
                                         pbCom8Len,
-                                        pioSendPci,
+                                        pioRecvPci,
                                         pbRecv8, ref recv8Len);
                                     if (retCode != 0) return "Cannot read card";
 
@@ -455,13 +454,11 @@ namespace com.garvenex.eu {
                                     retCode = SCardTransmit(cardHandle, pciT0,
                                         pbCom9,
                                         pbCom9Len,
-                                        pioSendPci,
+                                        pioRecvPci,
                                         pbRecv9, ref recv9Len);
                                     if (retCode != 0) return "Cannot read card";
 
-                                    String res = GetAsHexaDecimal(pbRecv9);
-                                    res = res.Substring(8);
-                                    string cardNumber = res;
+                                    string cardNumber = GetAsHexaDecimal(pbRecv9).Substring(8);
 
                                     switch (providerId)
                                     {
@@ -502,14 +499,13 @@ namespace com.garvenex.eu {
 
         public static bool isValid(string cardNumber)
         {
-            string num = cardNumber;
             int total = 0;
             int tempValue = 0;
             int sum = 0;
             bool alternate = false;
-            for (int i = num.Length - 1; i >= 0; i--)
+            for (int i = cardNumber.Length - 1; i >= 0; i--)
             {
-                tempValue = Convert.ToInt32(num.Substring(i, 1));
+                tempValue = Convert.ToInt32(cardNumber.Substring(i, 1));
                 if (alternate)
                 {
                     sum = tempValue * 2;
@@ -525,8 +521,7 @@ namespace com.garvenex.eu {
                 total += sum;
                 alternate = !alternate;
             }
-            int isValid = total % 10;
-            return isValid == 0;
+            return total % 10 == 0;
         }
 
         private string GetAsHexaDecimal(byte[] bytes)
