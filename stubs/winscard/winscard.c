@@ -3,7 +3,7 @@
  * (WinScard) that GarvenexReader.isCardAvailable and read make before a
  * card is read. Two readers, "Stand-in Reader 1" and "Stand-in Reader 2"; a
  * card is in reader N when the environment variable GARVENEX_CARD is "N".
- * Built by `dotnet build` of 001_comgarvenexeu/GarvenexReader.csproj, or by hand:
+ * Built by `dotnet build` of GarvenexReader/GarvenexReader.csproj, or by hand:
  *   gcc -shared -fPIC -O2 -o libwinscard-stub.so winscard.c
  */
 #include <stdint.h>
